@@ -40,7 +40,6 @@ namespace PCEHR.Adaptor
         private List<Immunisation> _historyImmunisations;
         private List<Guid> _selectedItems;
         private List<Reaction> _historyReactions;
-        private IContainer components;
         private GroupBox grpMedicalHistory;
         private GroupBox groupBox6;
         private UltraGrid grdProcedure;
