@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
+using Talmevik.Core.Dal;
 
 namespace PCEHR.Example
 {
@@ -10,14 +12,25 @@ namespace PCEHR.Example
     public class MainForm : Form
     {
         private readonly FlowLayoutPanel _buttons = new FlowLayoutPanel();
+        private readonly ComboBox _patients = new ComboBox();
 
         public MainForm()
         {
             Text = "PCEHR module example";
-            ClientSize = new Size(420, 520);
+            ClientSize = new Size(420, 600);
             _buttons.Dock = DockStyle.Fill;
             _buttons.FlowDirection = FlowDirection.TopDown;
             Controls.Add(_buttons);
+
+            // The data file (appSetting ClinicDataFile) holds the practice's user and the patients.
+            var contacts = CoreCommon.Instance.CoreContext.Contacts.ToList();
+            GlobalInfo.Staff = contacts.OfType<Staff>().First();
+            _patients.DropDownStyle = ComboBoxStyle.DropDownList;
+            _patients.Width = 390;
+            _patients.DisplayMember = "FullName";
+            _patients.DataSource = contacts.OfType<Patient>().ToList();
+            _buttons.Controls.Add(new Label { Text = "User: " + GlobalInfo.Staff.FullName + ".  Patient:", AutoSize = true });
+            _buttons.Controls.Add(_patients);
 
             AddJob("Install the practice certificate", null);
             AddJob("Check whether the patient has a record", null);

@@ -6,9 +6,6 @@ using System.Windows.Forms;
 using Talmevik.Common;
 using Talmevik.EFExtension;
 using ClinNet.DAL;
-using PCEHR.common;
-using PCEHR.MakeDocument;
-using PCEHR.MakePackage;
 using Talmevik.Core.Dal;
 using TXTextControl;
 // ReSharper disable InconsistentNaming

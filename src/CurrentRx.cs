@@ -7,7 +7,7 @@ using ClinNet.Content.DAL;
 
 namespace PCEHR.Adaptor
 {
-    public class CurrentRx : INotifyPropertyChanged, IMedication, IClinicalInfo, Abaki.EFExtension.IArchiveObject
+    public class CurrentRx : INotifyPropertyChanged, IMedication, IClinicalInfo, Talmevik.EFExtension.IArchiveObject
     {
         private Rx _rx;
         private IDrugInfo _drug;
@@ -363,7 +363,7 @@ namespace PCEHR.Adaptor
         {
             // Any schedule containing "8" counts as controlled. When BusinessState starts with
             // "Vic", ignoring case, a schedule containing "11" also counts.
-            return this.Drug != null && Drug.SCHEDULE != null && (Drug.SCHEDULE.Contains("8") || (Abaki.Core.Dal.GlobalInfo.BusinessState.StartsWith("Vic", StringComparison.OrdinalIgnoreCase) && Drug.SCHEDULE.Contains("11")));
+            return this.Drug != null && Drug.SCHEDULE != null && (Drug.SCHEDULE.Contains("8") || (Talmevik.Core.Dal.GlobalInfo.BusinessState.StartsWith("Vic", StringComparison.OrdinalIgnoreCase) && Drug.SCHEDULE.Contains("11")));
         }
 
         public event PropertyChangedEventHandler PropertyChanged;
@@ -413,19 +413,19 @@ namespace PCEHR.Adaptor
             // when the summary is built.
             sumary.AppendLine(string.Format(template, "First Script", FirstScript.Value.ToShortDateString()));
             sumary.AppendLine(string.Format(template, "Select", Select ? "Yes" : "No"));
-            sumary.AppendLine(string.Format(template, "Drug", Abaki.Common.GlobalVariables.ConvertToHtmlText(DrugName)));
-            sumary.AppendLine(string.Format(template, "Strength", Abaki.Common.GlobalVariables.ConvertToHtmlText(Strength)));
-            sumary.AppendLine(string.Format(template, "Form", Abaki.Common.GlobalVariables.ConvertToHtmlText(Drug.FORM)));
-            sumary.AppendLine(string.Format(template, "Dose", Abaki.Common.GlobalVariables.ConvertToHtmlText(Dose)));
-            sumary.AppendLine(string.Format(template, "Frequency", Abaki.Common.GlobalVariables.ConvertToHtmlText(Frequency)));
-            sumary.AppendLine(string.Format(template, "Instruction", Abaki.Common.GlobalVariables.ConvertToHtmlText(Instruction)));
-            sumary.AppendLine(string.Format(template, "PBS", Abaki.Common.GlobalVariables.ConvertToHtmlText(Drug.PBS)));
-            sumary.AppendLine(string.Format(template, "Quantity", Abaki.Common.GlobalVariables.ConvertToHtmlText(Quantity)));
+            sumary.AppendLine(string.Format(template, "Drug", Talmevik.Common.GlobalVariables.ConvertToHtmlText(DrugName)));
+            sumary.AppendLine(string.Format(template, "Strength", Talmevik.Common.GlobalVariables.ConvertToHtmlText(Strength)));
+            sumary.AppendLine(string.Format(template, "Form", Talmevik.Common.GlobalVariables.ConvertToHtmlText(Drug.FORM)));
+            sumary.AppendLine(string.Format(template, "Dose", Talmevik.Common.GlobalVariables.ConvertToHtmlText(Dose)));
+            sumary.AppendLine(string.Format(template, "Frequency", Talmevik.Common.GlobalVariables.ConvertToHtmlText(Frequency)));
+            sumary.AppendLine(string.Format(template, "Instruction", Talmevik.Common.GlobalVariables.ConvertToHtmlText(Instruction)));
+            sumary.AppendLine(string.Format(template, "PBS", Talmevik.Common.GlobalVariables.ConvertToHtmlText(Drug.PBS)));
+            sumary.AppendLine(string.Format(template, "Quantity", Talmevik.Common.GlobalVariables.ConvertToHtmlText(Quantity)));
             sumary.AppendLine(string.Format(template, "Repeat", Repeat));
             sumary.AppendLine(string.Format(template, "Reg24", Reg24));
-            sumary.AppendLine(string.Format(template, "Authority No", Abaki.Common.GlobalVariables.ConvertToHtmlText(AuthorityNo)));
-            sumary.AppendLine(string.Format(template, "Authority Indication", Abaki.Common.GlobalVariables.ConvertToHtmlText(AuthorityIndication)));
-            sumary.AppendLine(string.Format(template, "Reason", Abaki.Common.GlobalVariables.ConvertToHtmlText(Reason)));
+            sumary.AppendLine(string.Format(template, "Authority No", Talmevik.Common.GlobalVariables.ConvertToHtmlText(AuthorityNo)));
+            sumary.AppendLine(string.Format(template, "Authority Indication", Talmevik.Common.GlobalVariables.ConvertToHtmlText(AuthorityIndication)));
+            sumary.AppendLine(string.Format(template, "Reason", Talmevik.Common.GlobalVariables.ConvertToHtmlText(Reason)));
             return sumary.ToString();
         }
 

@@ -16,7 +16,6 @@ using Talmevik.Common.Utility;
 using Nehta.VendorLibrary.CDA.Generator.Enums;
 using System.IO;
 using System.Reflection;
-using Nehta.VendorLibrary.RTF2HTML;
 
 namespace PCEHR.Adaptor
 {

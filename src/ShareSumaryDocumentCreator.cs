@@ -11,7 +11,6 @@ using Nehta.VendorLibrary.CDA.SCSModel.Common;
 using Nehta.VendorLibrary.CDA.SCSModel.Common.Entities;
 using Nehta.VendorLibrary.Common;
 using System.Xml;
-using PCEHR;
 using System.Xml.Serialization;
 using System.Xml.Schema;
 using ClinNet.DAL;
@@ -20,6 +19,7 @@ using ClinNet.Content.DAL.BLL;
 using ClinNet.Content.DAL;
 using Reaction = Nehta.VendorLibrary.CDA.SCSModel.Common.Reaction;
 using Procedure = Nehta.VendorLibrary.CDA.SCSModel.Common.Procedure;
+using IMedication = Nehta.VendorLibrary.CDA.SCSModel.Common.IMedication;
 namespace PCEHR.Adaptor
 {
     /// <summary>

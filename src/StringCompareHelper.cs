@@ -1,15 +1,6 @@
 namespace PCEHR.Adaptor
 {
-    using PCEHR;
-    using PCEHR.MakeDocument;
-    using PCEHR.MakeDocument.DocumentSchema;
-    using PCEHR.MakePackage;
     using System;
-    using System.Collections.Generic;
-    using System.Runtime.CompilerServices;
-    using System.ServiceModel;
-    using System.Windows.Forms;
-    using System.Xml.Serialization;
 
     /// <summary>
     /// Sorts grid cells by the ServiceDate of their row, not by cell text. The casts throw unless

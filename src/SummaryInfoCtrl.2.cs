@@ -7,15 +7,13 @@ using System.Data.Objects.SqlClient;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Abaki.Common.Ultility;
-using ClinicCoreSetting;
+using Talmevik.Common.Ultility;
 using ClinNet;
 using ClinNet.Controls;
 using ClinNet.DAL;
 using ClinNetSetting;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
-using PCEHR;
 
 #endregion reference
 
@@ -456,12 +454,12 @@ namespace PCEHR.Adaptor
             Pathologys = Getpathologies(isNewly);
             Immunisations = GetImmunisations(isNewly);
             Prescriptions = GetPrescriptions(isNewly);
-            // Item1 is histories, Item2 procedures and Item3 diagnoses. The order must match what
+            // Item1 is histories, Item2 diagnoses and Item3 procedures. The order must match what
             // GetMedicalHistory returns.
             var tempMedicalHistory = GetMedicalHistory(isNewly);
             Histories = tempMedicalHistory.Item1;
-            Procedures = tempMedicalHistory.Item2;
-            Diagnosiss = tempMedicalHistory.Item3;
+            Diagnosiss = tempMedicalHistory.Item2;
+            Procedures = tempMedicalHistory.Item3;
         }
 
         private void ImportProgressNote()
@@ -508,7 +506,7 @@ namespace PCEHR.Adaptor
                     oldProgressCtrl.VisiblePanel();
                     oldProgressCtrl.VisibleSelectColumn();
                     oldProgressCtrl.Controller = new ClinNet.ClinNetController.ClinicalController(patGuid, DateTime.Now);
-                    if (Abaki.Winform.frmModalDialog.ShowControl(oldProgressCtrl, "Old Progress Note", true, true) == DialogResult.OK)
+                    if (Talmevik.Winform.frmModalDialog.ShowControl(oldProgressCtrl, "Old Progress Note", true, true) == DialogResult.OK)
                     {
                         foreach (var p in oldProgressCtrl.SelectedProgress)
                         {

@@ -2067,7 +2067,7 @@ namespace PCEHR.Adaptor
             // 
             // patientBindingSource
             // 
-            this.patientBindingSource.DataSource = typeof(Abaki.Core.Dal.Patient);
+            this.patientBindingSource.DataSource = typeof(Talmevik.Core.Dal.Patient);
             // 
             // SummaryInfoCtrl
             // 

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using ClinNet.BLL;
 using ClinNet.DAL;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
-using PCEHR.CustomDialog;
 using TXTextControl;
 
 namespace PCEHR.Adaptor

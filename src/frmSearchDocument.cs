@@ -9,7 +9,6 @@ using Infragistics.Win.UltraWinGrid;
 
 using Talmevik.Winform;
 using System.ComponentModel;
-using Talmevik.Common.Helper;
 using Infragistics.Win;
 
 namespace PCEHR.Adaptor
@@ -21,7 +20,7 @@ namespace PCEHR.Adaptor
         private const string SHAREDHEALTHSUMMARYDOCUMENT = "Shared Health Summary";
         private const string SUCCESS = "SUCCESS";
         private const string PCEHR_SUCCESS = "PCEHR_SUCCESS";
-        private const string WithdrawOrRemovedStatus = "Withdraw or Removed";
+        private const string WithdrawOrRemovedStatus = "Withdrawn or Removed";
         #endregion
 
         #region Properties

@@ -1,0 +1,8 @@
+// Stand-in for the NEHTA vendor library (PCEHR client types), written from the module's callers.
+namespace Nehta.VendorLibrary.PCEHR.Enums
+{
+    public enum HealthcareFacilityTypeCodes
+    {
+        GeneralPractice
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for the NEHTA vendor library (PCEHR client types), written from the module's callers.
+namespace Nehta.VendorLibrary.PCEHR.RegisterPCEHR
+{
+    public enum sex
+    {
+        Male,
+        Female,
+        Indeterminate,
+        Unknown
+    }
+}
