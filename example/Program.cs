@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace PCEHR.Example
@@ -11,6 +13,8 @@ namespace PCEHR.Example
         [STAThread]
         private static void Main()
         {
+            // The clinic program runs in Australian English (dates are shown and read as dd/MM/yyyy).
+            CultureInfo.DefaultThreadCurrentCulture = Thread.CurrentThread.CurrentCulture = new CultureInfo("en-AU");
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new MainForm());
