@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Globalization;
 
 namespace Talmevik.Core.Dal
 {
@@ -81,6 +83,7 @@ namespace Talmevik.Core.Dal
     /// <summary>
     /// A health identifier. Shown as its number (the designers bind "HI" to a text box).
     /// </summary>
+    [TypeConverter(typeof(HIConverter))]
     public class HI
     {
         public string IHINumber { get; set; }
@@ -108,6 +111,7 @@ namespace Talmevik.Core.Dal
     /// <summary>
     /// A DVA card. Shown as its number (the designers bind "VeteranCard" to a text box).
     /// </summary>
+    [TypeConverter(typeof(VeteranCardConverter))]
     public class VeteranCard
     {
         public string Code { get; set; }
@@ -115,6 +119,46 @@ namespace Talmevik.Core.Dal
         public override string ToString()
         {
             return Code;
+        }
+    }
+
+    /// <summary>
+    /// Reads a bound text box's number back as a HI: Mono's data binding writes the text back to
+    /// the property each time it shows it.
+    /// </summary>
+    internal class HIConverter : TypeConverter
+    {
+        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+        {
+            return sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
+        }
+
+        public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
+        {
+            var text = value as string;
+            if (text == null)
+            {
+                return base.ConvertFrom(context, culture, value);
+            }
+            return text.Length == 0 ? null : new HI { IHINumber = text };
+        }
+    }
+
+    internal class VeteranCardConverter : TypeConverter
+    {
+        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+        {
+            return sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
+        }
+
+        public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
+        {
+            var text = value as string;
+            if (text == null)
+            {
+                return base.ConvertFrom(context, culture, value);
+            }
+            return text.Length == 0 ? null : new VeteranCard { Code = text };
         }
     }
 }
