@@ -15,5 +15,11 @@ namespace PCEHR.Adaptor
         public string ParticipantDetails { get; set; }
         public string ParticipantDetailsProvider { get; set; }
         public string ParticipantUser { get; set; }
+
+        public override string ToString()
+        {
+            return string.Join(" | ", ParticipantActionAproval, ParticipantActionType, AccessedEntity, AccessedEntitySubject, AccessConditions,
+                AccessConditionAccessLevel, AccessConditionAccessPermission, ParticipantDetails, ParticipantDetailsProvider, ParticipantUser);
+        }
     }
 }

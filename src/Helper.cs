@@ -796,6 +796,7 @@ namespace PCEHR.Adaptor
             CommonPcehrHeader soapHeader = CreatePCEHRHeader(doctor, OrganisationName, HPIO);
             soapHeader.IhiNumber = patient.HI.IHINumber;
             Nehta.VendorLibrary.PCEHR.GetAuditViewClient client = new Nehta.VendorLibrary.PCEHR.GetAuditViewClient(GetUri(uriService), certificate, certificate);
+            StringBuilder auditView = new StringBuilder();
             try
             {
                 Nehta.VendorLibrary.PCEHR.GetAuditView.getAuditView request = new Nehta.VendorLibrary.PCEHR.GetAuditView.getAuditView();
@@ -825,6 +826,7 @@ namespace PCEHR.Adaptor
                             detail.ParticipantDetails = string.Format("{0} - {1}", auditEvent.participantDetails.participatingHPIO, auditEvent.participantDetails.participatingHPIOName);
                             detail.ParticipantDetailsProvider = string.Format("{0} - {1}", auditEvent.participantDetails.providerID, auditEvent.participantDetails.providerName);
                             detail.ParticipantUser = string.Format("{0} - {1}", auditEvent.participantDetails.userID, auditEvent.participantDetails.userName);
+                            auditView.AppendLine(detail.ToString());
                         }
                     }
                 }
@@ -835,7 +837,7 @@ namespace PCEHR.Adaptor
 
 
             }
-            return string.Empty;
+            return auditView.ToString();
         }
         public string DoesPCEHRExist(string serialNumberCert, Patient patient, Talmevik.Core.Dal.Staff staff, string OrganisationName, string HPIO, string uriService)
         {
