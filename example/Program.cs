@@ -17,6 +17,13 @@ namespace PCEHR.Example
             CultureInfo.DefaultThreadCurrentCulture = Thread.CurrentThread.CurrentCulture = new CultureInfo("en-AU");
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // As .NET does by default, an error in a job is shown and the program goes on (Mono's
+            // message loop would end).
+            Application.ThreadException += (s, e) =>
+            {
+                Console.Error.WriteLine(e.Exception);
+                MessageBox.Show(e.Exception.GetType().Name + ": " + e.Exception.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            };
             Application.Run(new MainForm());
         }
     }

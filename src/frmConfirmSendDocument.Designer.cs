@@ -80,7 +80,7 @@ namespace PCEHR.Adaptor
 
         #endregion
 
-        private System.Windows.Forms.Label lblStatement;
+        protected System.Windows.Forms.Label lblStatement;
         private System.Windows.Forms.Button btnOK;
         private System.Windows.Forms.Button btnCancel;
     }

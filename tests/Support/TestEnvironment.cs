@@ -7,6 +7,7 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography.X509Certificates;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Talmevik.Core.Dal;
 using Xunit;
@@ -177,7 +178,14 @@ namespace PCEHR.Adaptor.Tests.Support
             }
             Directory.CreateDirectory(folder);
             var key = Path.Combine(folder, "k.key");
-            Run(folder, "openssl", "req -x509 -newkey rsa:2048 -sha256 -days 3650 -nodes -subj \"/CN=Practice Test Certificate/O=Test Practice/C=AU\" -keyout k.key -out c.crt");
+            // Mono's store drops a private key whose exponent is shorter than the modulus (about one key in
+            // three), so keys are made until it is full length.
+            do
+            {
+                Run(folder, "openssl", "req -x509 -newkey rsa:2048 -sha256 -days 3650 -nodes -subj \"/CN=Practice Test Certificate/O=Test Practice/C=AU\" -keyout k.key -out c.crt");
+            }
+            while (Regex.Replace(Regex.Match(Run(folder, "openssl", "rsa -in k.key -noout -text"), @"privateExponent:(.*)prime1:", RegexOptions.Singleline)
+                .Groups[1].Value, "[^0-9a-f]", string.Empty).Length < 512);
             Run(folder, "openssl", "pkcs12 -export -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1 -inkey k.key -in c.crt -out c.pfx -passout pass:" + CertPassword);
             Run(folder, "certmgr", "-add -c -p " + CertPassword + " My c.pfx");
             Run(folder, "certmgr", "-add -c Trust c.crt");
@@ -185,7 +193,7 @@ namespace PCEHR.Adaptor.Tests.Support
             CertSerial = new X509Certificate2(crt).SerialNumber;
         }
 
-        private static void Run(string folder, string program, string arguments)
+        private static string Run(string folder, string program, string arguments)
         {
             var start = new ProcessStartInfo(program, arguments)
             {
@@ -205,6 +213,7 @@ namespace PCEHR.Adaptor.Tests.Support
                 {
                     throw new InvalidOperationException(string.Format("{0} {1} failed: {2}{3}", program, arguments, output.Result, error));
                 }
+                return output.Result;
             }
         }
 

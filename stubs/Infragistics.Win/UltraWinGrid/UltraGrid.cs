@@ -307,9 +307,11 @@ namespace Infragistics.Win.UltraWinGrid
                     : _sortDescending ? SortOrder.Descending : SortOrder.Ascending;
             }
             _updating = false;
+            // An active row that is filtered out passes to the first row shown (the callers read
+            // ActiveRow whenever a row is shown).
             if (_activeRow != null && (_activeRow.ViewRow == null || !_rows.Items.Contains(_activeRow)))
             {
-                _activeRow = null;
+                _activeRow = _view.Rows.Count > 0 ? _view.Rows[0].Tag as UltraGridRow : null;
                 _activeCell = null;
             }
             ShowCurrent();
