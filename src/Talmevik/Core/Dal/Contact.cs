@@ -123,10 +123,10 @@ namespace Talmevik.Core.Dal
     }
 
     /// <summary>
-    /// Reads a bound text box's number back as a HI: Mono's data binding writes the text back to
-    /// the property each time it shows it.
+    /// Reads a bound text box's number back as the value it shows: Mono's data binding writes the
+    /// text back to the property each time it shows it.
     /// </summary>
-    internal class HIConverter : TypeConverter
+    internal abstract class TextConverter : TypeConverter
     {
         public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
         {
@@ -140,25 +140,25 @@ namespace Talmevik.Core.Dal
             {
                 return base.ConvertFrom(context, culture, value);
             }
-            return text.Length == 0 ? null : new HI { IHINumber = text };
+            return text.Length == 0 ? null : FromText(text);
+        }
+
+        protected abstract object FromText(string text);
+    }
+
+    internal class HIConverter : TextConverter
+    {
+        protected override object FromText(string text)
+        {
+            return new HI { IHINumber = text };
         }
     }
 
-    internal class VeteranCardConverter : TypeConverter
+    internal class VeteranCardConverter : TextConverter
     {
-        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+        protected override object FromText(string text)
         {
-            return sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
-        }
-
-        public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
-        {
-            var text = value as string;
-            if (text == null)
-            {
-                return base.ConvertFrom(context, culture, value);
-            }
-            return text.Length == 0 ? null : new VeteranCard { Code = text };
+            return new VeteranCard { Code = text };
         }
     }
 }
