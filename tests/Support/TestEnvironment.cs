@@ -25,9 +25,9 @@ namespace PCEHR.Adaptor.Tests.Support
     ///   empty record store (StoreFolder: individuals/, documents/, templates/) and PCEHRCertSerialNumber
     ///   to a test certificate made with openssl and installed with certmgr (CertSerial; its PKCS#12 file
     ///   CertPfx, password CertPassword);
-    /// - ClinicDataStore.FilePath: a copy of tests/Support/clinic-data.xml (the example's data: Dr Helen Marsh,
+    /// - ClinicDataStore.FilePath: a copy of the example's data file, example/clinic-data.xml (Dr Helen Marsh,
     ///   patient Jane Citizen with history, reactions, immunisations, pathology, medicines, progress notes;
-    ///   the doctor's email is one Helper.ValidateEmail accepts);
+    ///   her son Tom);
     /// - GlobalInfo.Staff = Staff (the data file's Doctor); Patient is the data file's patient.
     /// Setting(key, value) changes an appSetting until the returned object is disposed.
     /// NewFolder() gives a fresh empty folder (the next run deletes them).
@@ -66,7 +66,7 @@ namespace PCEHR.Adaptor.Tests.Support
                     WriteSetting("PCEHRURI", new Uri(StoreFolder + "/").AbsoluteUri);
                     WriteSetting("PCEHRCertSerialNumber", CertSerial);
                     _dataFile = Path.Combine(NewFolder(), "clinic-data.xml");
-                    File.Copy(Path.Combine(SourceFolder(), "clinic-data.xml"), _dataFile);
+                    File.Copy(Path.Combine(SourceFolder(), "..", "..", "example", "clinic-data.xml"), _dataFile);
                     ClinicDataStore.FilePath = _dataFile;
                     var contacts = CoreCommon.Instance.CoreContext.Contacts.ToList();
                     Staff = contacts.OfType<Staff>().First();
