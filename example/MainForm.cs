@@ -96,7 +96,8 @@ namespace PCEHR.Example
                 config.AppSettings.Settings.Add("PCEHRCertSerialNumber", serial);
                 config.Save(ConfigurationSaveMode.Modified);
                 ConfigurationManager.RefreshSection("appSettings");
-                MessageBox.Show(this, "Installed the certificate with serial number " + serial + ".", Text);
+                MessageBox.Show(this, "Installed the certificate with serial number " + serial + ".\n"
+                    + "Restart the example before Shared Health Summary, Event Summary and Supersede: under Mono the running program does not reload the saved setting.", Text);
             }
         }
 
