@@ -26,6 +26,7 @@ namespace PCEHR.Adaptor
         public CurrentRx(Rx rx)
         {
             this.Rx = rx;
+            this.PropertyChanged += CurrentRx_PropertyChanged;
         }
 
         public Rx Rx 
@@ -53,8 +54,8 @@ namespace PCEHR.Adaptor
             get
             {
                 // The drug is looked up and cached only for a positive DrugNo. A failed lookup, or
-                // a DrugNo of zero or less, yields an empty DrugInfo, so this getter never returns
-                // null.
+                // a DrugNo of zero or less, yields an empty DrugInfo that is not cached, so this
+                // getter never returns null and the first assignment still sets the script code.
                 if (_drug == null && this.DrugNo > 0)
                 {
                     _drug = ClinNet.Content.DAL.BLL.CommonContentList.Instance.GetDrugInfoByKey(this.DrugNo);
@@ -62,16 +63,16 @@ namespace PCEHR.Adaptor
 
                 if (_drug == null)
                 {
-                    _drug = new DrugInfo();
+                    return new DrugInfo();
                 }
 
                 return _drug;
             }
             // When nothing has been assigned before, the script code is set from this first drug.
-            // Later assignments leave ScriptCode as it is.
+            // Later assignments leave ScriptCode as it is. Null clears the drug.
             set
             {
-                if (_drug == null)
+                if (_drug == null && value != null)
                 {
                     _drug = value;
                     SetScriptCode();
@@ -82,10 +83,10 @@ namespace PCEHR.Adaptor
                 // Assigning the same drug number again keeps the user's quantity and item text.
                 // Setting DRUG_NO directly here, rather than through DrugNo, avoids that setter's
                 // step of clearing Item.
-                if (this.Rx.DRUG_NO != _drug.DRUG_NO)
+                if (this.Rx.DRUG_NO != (_drug == null ? 0 : _drug.DRUG_NO))
                 {
-                    this.Quantity = _drug.PACK_SIZE;
-                    this.Rx.DRUG_NO = _drug.DRUG_NO;
+                    this.Quantity = _drug == null ? null : _drug.PACK_SIZE;
+                    this.Rx.DRUG_NO = _drug == null ? 0 : _drug.DRUG_NO;
                     // FORM is appended unless TRADE_NAME already ends with it, ignoring case, so
                     // the form does not appear twice. The result is truncated to 80 characters.
                     string item = _drug == null ? "" : _drug.TRADE_NAME + (_drug.FORM != null && !_drug.TRADE_NAME.EndsWith(_drug.FORM, StringComparison.OrdinalIgnoreCase) ? " " + _drug.FORM : "");
@@ -129,12 +130,13 @@ namespace PCEHR.Adaptor
             get { return this.Rx.DRUG_NO; }
             set
             {
-                // Item is cleared only when the number actually changes. DrugName then falls back
-                // to Drug.TRADE_NAME. The cached _drug is not reset here.
+                // Item and the cached _drug are cleared only when the number actually changes.
+                // DrugName then falls back to the new Drug.TRADE_NAME.
                 if (this.Rx.DRUG_NO != value)
                 {
                     this.Rx.DRUG_NO = value;
                     this.Rx.Item = "";
+                    _drug = null;
                 }
             }
         }
@@ -403,15 +405,13 @@ namespace PCEHR.Adaptor
 
         /// <summary>
         /// Values are passed through ConvertToHtmlText before they go into the HTML.
-        /// FirstScript.Value requires FirstScript to be set; a null FirstScript throws here.
         /// </summary>
         private string BuildSumary()
         {
             StringBuilder sumary = new StringBuilder();
             string template = "<span style=\"color:#3366ff;\">{0}: </span>{1} ";
-            // This reads FirstScript.Value, so a prescription without a first-script date throws
-            // when the summary is built.
-            sumary.AppendLine(string.Format(template, "First Script", FirstScript.Value.ToShortDateString()));
+            // A prescription without a first-script date shows it empty.
+            sumary.AppendLine(string.Format(template, "First Script", FirstScript.HasValue ? FirstScript.Value.ToShortDateString() : ""));
             sumary.AppendLine(string.Format(template, "Select", Select ? "Yes" : "No"));
             sumary.AppendLine(string.Format(template, "Drug", Talmevik.Common.GlobalVariables.ConvertToHtmlText(DrugName)));
             sumary.AppendLine(string.Format(template, "Strength", Talmevik.Common.GlobalVariables.ConvertToHtmlText(Strength)));
@@ -432,7 +432,6 @@ namespace PCEHR.Adaptor
         /// <summary>
         /// Rebuilt on every read and never cached. Field values are inserted into the RTF as they
         /// are, with no escaping, so braces or backslashes in the text affect the markup.
-        /// FirstScript must be set, just as for the HTML summary.
         /// </summary>
         public string RtfSumary
         {
@@ -440,7 +439,7 @@ namespace PCEHR.Adaptor
             {
                 StringBuilder sumary = new StringBuilder();
                 sumary.AppendLine(@"{\rtf1\ansi\ansicpg1252\deff0\deftab1134{\fonttbl{\f0\fswiss\fprq2\fcharset0 Arial;}}{\colortbl ;\red0\green0\blue0;}\uc1\pard\tx567\tx1134\tx1701\tx2268\tx2835\tx3402\tx3969\tx4536\tx5103\tx5670\tx6237\tx6804\tx7371\lang1033\f0\fs17");
-                sumary.AppendLine(@"\b\f0First script: \b0  " + FirstScript.Value.ToShortDateString() + @"\par");
+                sumary.AppendLine(@"\b\f0First script: \b0  " + (FirstScript.HasValue ? FirstScript.Value.ToShortDateString() : "") + @"\par");
                 sumary.AppendLine(@"\b\f0Select: \b0  " + (Select ? "Yes" : "No") + @"\par");
                 sumary.AppendLine(@"\b\f0Drug: \b0  " + DrugName + @"\par");
                 sumary.AppendLine(@"\b\f0Stregth: \b0  " + Strength + @"\par");

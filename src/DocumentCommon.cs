@@ -296,8 +296,8 @@ namespace PCEHR.Adaptor
                     personsubOfCare.DateOfDeath = new ISO8601DateTime(patient.DateDeceased.Value);
                 }
 
-                // The Medicare entitlement is added only when IsExpire is true on the card.
-                if (patient.MedicareCard.IsExpire)
+                // The Medicare entitlement is added only for a card that has not expired.
+                if (patient.MedicareCard != null && !patient.MedicareCard.IsExpire)
                 {
                     var ent = BaseCDAModel.CreateEntitlement();
                     ent.Id = BaseCDAModel.CreateMedicareNumber(MedicareNumberType.Medicare, patient.MedicareCard.Code);

@@ -66,7 +66,7 @@ namespace PCEHR.Adaptor
             Assembly assembly = Assembly.GetExecutingAssembly();
             String[] resNames = assembly.GetManifestResourceNames();
             // Each call writes to a new GUID-named file in the temp folder, so repeated calls
-            // never overwrite each other. Nothing here deletes the file afterwards.
+            // never overwrite each other. The caller deletes the file once it has read it.
             String temp = string.Format("{0}\\{1}", System.IO.Path.GetTempPath(), Guid.NewGuid());
             foreach (string rc in resNames)
             {
@@ -108,6 +108,7 @@ namespace PCEHR.Adaptor
                 if (File.Exists(resourceFile))
                 {
                     string[] lines = File.ReadAllLines(resourceFile);
+                    File.Delete(resourceFile);
                     foreach (string s in lines)
                     {
                         // Each line must hold exactly two tab-separated fields, HIC code then
@@ -149,14 +150,13 @@ namespace PCEHR.Adaptor
                 // generation, so each call uses a fresh narrative generator.
                 CDAGenerator.NarrativeGenerator = new CDANarrativeGenerator();
                 xmlDocument = CDAGenerator.GenerateEventSummary(eventSummary, mandatorySectionsOnly: false);
-                // The file is written with indentation. fileName must be a usable path, because
-                // XmlWriter.Create opens it before the check inside.
-                using (System.Xml.XmlWriter writer = System.Xml.XmlWriter.Create(fileName,
-                    new System.Xml.XmlWriterSettings() { Indent = true }))
-                {
-                    if (!fileName.IsNullOrEmptyWhitespace())
+                // The file is written with indentation; a blank fileName writes no file.
+                if (!fileName.IsNullOrEmptyWhitespace())
+                    using (System.Xml.XmlWriter writer = System.Xml.XmlWriter.Create(fileName,
+                        new System.Xml.XmlWriterSettings() { Indent = true }))
+                    {
                         xmlDocument.Save(writer);
-                }
+                    }
             }
             catch (Nehta.VendorLibrary.Common.ValidationException ex)
             {
@@ -183,12 +183,12 @@ namespace PCEHR.Adaptor
             {
                 CDAGenerator.NarrativeGenerator = new CDANarrativeGenerator();
                 xmlDocument = CDAGenerator.GenerateEventSummary(eventSummary, Document.BoldItemIndexs, isReplace);
-                using (System.Xml.XmlWriter writer = System.Xml.XmlWriter.Create(fileName,
-                    new System.Xml.XmlWriterSettings() { Indent = true }))
-                {
-                    if (!fileName.IsNullOrEmptyWhitespace())
+                if (!fileName.IsNullOrEmptyWhitespace())
+                    using (System.Xml.XmlWriter writer = System.Xml.XmlWriter.Create(fileName,
+                        new System.Xml.XmlWriterSettings() { Indent = true }))
+                    {
                         xmlDocument.Save(writer);
-                }
+                    }
             }
             catch (Nehta.VendorLibrary.Common.ValidationException ex)
             {
@@ -569,7 +569,7 @@ namespace PCEHR.Adaptor
             if (!code.IsNullOrEmptyWhitespace())
             {
                 medication.Medicine = Nehta.VendorLibrary.CDA.Common.EventSummary.CreateMedicine(code, 
-                    CodingSystem.AustralianVaccineProductCodes,
+                    CodingSystem.PBSSchedule,
                    name,  name, null);
             }
             else

@@ -131,9 +131,9 @@ namespace PCEHR.Adaptor
                 xmlDocument = CDAGenerator.GenerateSharedHealthSummary(sharedHealthSummary);
                 var testCreatePath = OutputFolderPath + "\\" + fileName;
                 XmlWriterSettings xmlWriter = new XmlWriterSettings { Indent = true };
-                using (var writer = XmlWriter.Create(testCreatePath, xmlWriter))
+                if (!fileName.IsNullOrEmptyWhitespace())
                 {
-                    if (!fileName.IsNullOrEmptyWhitespace())
+                    using (var writer = XmlWriter.Create(testCreatePath, xmlWriter))
                     {
                         xmlDocument.Save(writer);
                     }
@@ -164,9 +164,9 @@ namespace PCEHR.Adaptor
                 var testCreatePath = OutputFolderPath + "\\" + fileName;
 
                 XmlWriterSettings xmlWriter = new XmlWriterSettings { Indent = true };
-                using (var writer = XmlWriter.Create(testCreatePath, xmlWriter))
+                if (!fileName.IsNullOrEmptyWhitespace())
                 {
-                    if (!fileName.IsNullOrEmptyWhitespace())
+                    using (var writer = XmlWriter.Create(testCreatePath, xmlWriter))
                     {
                         xmlDocument.Save(writer);
                     }
@@ -199,9 +199,9 @@ namespace PCEHR.Adaptor
                 // joined to OutputFolderPath.
                 var testCreatePath = fileName;
                 XmlWriterSettings xmlWriter = new XmlWriterSettings { Indent = true };
-                using (var writer = XmlWriter.Create(testCreatePath, xmlWriter))
+                if (!fileName.IsNullOrEmptyWhitespace())
                 {
-                    if (!fileName.IsNullOrEmptyWhitespace())
+                    using (var writer = XmlWriter.Create(testCreatePath, xmlWriter))
                     {
                         xmlDocument.Save(writer);
                     }
@@ -480,7 +480,7 @@ namespace PCEHR.Adaptor
 
                     foreach (var history in sortingHis)
                     {
-                        if (!history.HISTORY_CODE.IsNullOrEmptyWhitespace())
+                        if (!history.HISTORY_CODE.IsNullOrEmptyWhitespace() || !history.CONDITION.IsNullOrEmptyWhitespace())
                         {
 
                             var procedure = SharedHealthSummary.CreateProcedure();

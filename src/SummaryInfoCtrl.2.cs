@@ -39,10 +39,9 @@ namespace PCEHR.Adaptor
                     {
                         continue;
                     }
-                    // The Select cell is cast straight to bool. A null or non-bool value throws
-                    // here before the IsDataRow check, so every row's Select cell must hold a
-                    // bool.
-                    if ((bool)(row.Cells["Select"].Value) == false)
+                    // Only a Select cell holding true is taken; a null or non-bool value (as on a
+                    // row that is not a data row) counts as not selected.
+                    if (!Equals(row.Cells["Select"].Value, true))
                     {
                         continue;
                     }
@@ -64,7 +63,7 @@ namespace PCEHR.Adaptor
                     {
                         continue;
                     }
-                    if ((bool)(row.Cells["Select"].Value) == false)
+                    if (!Equals(row.Cells["Select"].Value, true))
                     {
                         continue;
                     }
@@ -86,7 +85,7 @@ namespace PCEHR.Adaptor
                     {
                         continue;
                     }
-                    if ((bool)(row.Cells["Select"].Value) == false)
+                    if (!Equals(row.Cells["Select"].Value, true))
                     {
                         continue;
                     }
@@ -108,7 +107,7 @@ namespace PCEHR.Adaptor
                     {
                         continue;
                     }
-                    if ((bool)(row.Cells["Select"].Value) == false)
+                    if (!Equals(row.Cells["Select"].Value, true))
                     {
                         continue;
                     }
@@ -130,7 +129,7 @@ namespace PCEHR.Adaptor
                     {
                         continue;
                     }
-                    if ((bool)(row.Cells["Select"].Value) == false)
+                    if (!Equals(row.Cells["Select"].Value, true))
                     {
                         continue;
                     }
@@ -152,7 +151,7 @@ namespace PCEHR.Adaptor
                     {
                         continue;
                     }
-                    if ((bool)(row.Cells["Select"].Value) == false)
+                    if (!Equals(row.Cells["Select"].Value, true))
                     {
                         continue;
                     }
@@ -178,7 +177,7 @@ namespace PCEHR.Adaptor
                         {
                             continue;
                         }
-                        if ((bool)(row.Cells["Select"].Value) == false)
+                        if (!Equals(row.Cells["Select"].Value, true))
                         {
                             continue;
                         }

@@ -84,9 +84,10 @@ namespace PCEHR.Adaptor
                     try
                     {
                         // Characters at index 1 and 2 of the code are read as a number, so a code
-                        // like "X45" gives 45. Anything that does not parse leaves letteInt at 0
-                        // and the item goes to the intervention list.
-                        string firstTwoLetter = item.HISTORY_CODE.Substring(1, 2);
+                        // like "X45" gives 45. Anything that does not parse, or a code shorter than
+                        // three characters, leaves letteInt at 0 and the item goes to the
+                        // intervention list.
+                        string firstTwoLetter = item.HISTORY_CODE.Length > 2 ? item.HISTORY_CODE.Substring(1, 2) : string.Empty;
                         int letteInt = 0;
                         int.TryParse(firstTwoLetter, out letteInt);
                         // A value from 30 to 69 inclusive counts as a diagnosis. Every other
@@ -216,9 +217,11 @@ namespace PCEHR.Adaptor
                         }
                         else // 今日入力された医療品処方ではない。
                         {
-                            // In the earlier view, the first date that is set and is not today
-                            // adds the record. A prescription with LAST_DATE today and FIRST_DATE
-                            // last week is therefore added here as well as in the "newly" list.
+                            // In the earlier view, a prescription with any of its dates today is
+                            // left out, as it is in the "newly" list; otherwise the first date that
+                            // is set adds the record.
+                            if (new[] { model.LAST_DATE, model.FIRST_DATE, model.CreatedDate }.Any(d => d != null && d.Value.ToString("dd/MM/yyyy").Equals(today)))
+                                continue;
                             if (model.LAST_DATE != null)
                             {
                                 if (!model.LAST_DATE.Value.ToString("dd/MM/yyyy").Equals(today))

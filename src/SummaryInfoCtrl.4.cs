@@ -96,7 +96,7 @@ namespace PCEHR.Adaptor
                 {
                     foreach (var row in grdImmunisation.Rows)
                     {
-                        if (!(bool)row.Cells["Select"].Value && row.IsDataRow)
+                        if (row.IsDataRow && !Equals(row.Cells["Select"].Value, true))
                         {
                             var item = row.ListObject as Immunisation;
                             // Only items found in the matching older-entries collection are
@@ -125,7 +125,7 @@ namespace PCEHR.Adaptor
                 {
                     foreach (var row in grdMedication.Rows)
                     {
-                        if (!(bool)row.Cells["Select"].Value && row.IsDataRow)
+                        if (row.IsDataRow && !Equals(row.Cells["Select"].Value, true))
                         {
                             var item = row.ListObject as Prescription;
                             if (item != null && HistoryMedications.Where(h => h.PRESCRIPTIONGUID == item.PRESCRIPTIONGUID).Count() > 0)
@@ -150,7 +150,7 @@ namespace PCEHR.Adaptor
                 {
                     foreach (var row in grdHistory.Rows)
                     {
-                        if (!(bool)row.Cells["Select"].Value && row.IsDataRow)
+                        if (row.IsDataRow && !Equals(row.Cells["Select"].Value, true))
                         {
                             var item = row.ListObject as History;
                             // History rows are pruned against OldHistories, not a History-prefixed
@@ -177,7 +177,7 @@ namespace PCEHR.Adaptor
                 {
                     foreach (var row in grdDiagnosis.Rows)
                     {
-                        if (!(bool)row.Cells["Select"].Value && row.IsDataRow)
+                        if (row.IsDataRow && !Equals(row.Cells["Select"].Value, true))
                         {
                             var item = row.ListObject as History;
                             if (item != null && HistoryDiagnosis.Where(h => h.HISTORYGUID == item.HISTORYGUID).Count() > 0)
@@ -204,7 +204,7 @@ namespace PCEHR.Adaptor
                 {
                     foreach (var row in grdProcedure.Rows)
                     {
-                        if (!(bool)row.Cells["Select"].Value && row.IsDataRow)
+                        if (row.IsDataRow && !Equals(row.Cells["Select"].Value, true))
                         {
                             var item = row.ListObject as History;
                             if (item != null && HistoryProcedures.Where(h => h.HISTORYGUID == item.HISTORYGUID).Count() > 0)
@@ -229,7 +229,7 @@ namespace PCEHR.Adaptor
                 {
                     foreach (var row in grdPathology.Rows)
                     {
-                        if (!(bool)row.Cells["Select"].Value && row.IsDataRow)
+                        if (row.IsDataRow && !Equals(row.Cells["Select"].Value, true))
                         {
                             var item = row.ListObject as Pathology;
                             if (item != null && HistoryPathologies.Where(h => h.PATHOLOGYGUID == item.PATHOLOGYGUID).Count() > 0)
@@ -254,7 +254,7 @@ namespace PCEHR.Adaptor
                 {
                     foreach (var row in grdReaction.Rows)
                     {
-                        if (!(bool)row.Cells["Select"].Value && row.IsDataRow)
+                        if (row.IsDataRow && !Equals(row.Cells["Select"].Value, true))
                         {
                             var item = row.ListObject as Reaction;
                             if (item != null && HistoryReactions.Where(h => h.REACTIONGUID == item.REACTIONGUID).Count() > 0)
@@ -296,7 +296,9 @@ namespace PCEHR.Adaptor
             if (_isEventSummary)
             {
                 // A fresh helper control is built from only the patient of the current document,
-                // with the final flag false.
+                // with the final flag false; the one it replaces is disposed.
+                if (_historyEntryCtrl != null)
+                    _historyEntryCtrl.Dispose();
                 _historyEntryCtrl = new SummaryInfoCtrl();
                 _historyEntryCtrl.InitialLizeSummaryInfoCtrl(_isEventSummary, new SendDocument { Patient = SendDocumentInfo.Patient }, false);
 

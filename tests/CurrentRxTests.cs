@@ -1,6 +1,7 @@
 using System;
 using ClinNet.Content.DAL;
 using ClinNet.DAL;
+using PCEHR.Adaptor.Tests.Support;
 using Xunit;
 
 namespace PCEHR.Adaptor.Tests
@@ -60,8 +61,30 @@ namespace PCEHR.Adaptor.Tests
             Assert.StartsWith(@"{\rtf1", rx.RtfSumary);
             Assert.Contains(@"\b\f0Dose: \b0  1 cap\par", rx.RtfSumary);
             Assert.Contains(@"\b\f0Reg24: \b0  No\par", rx.RtfSumary);
+            // A change the editor marks as changed is shown on the next read.
+            rx.Dose = "2 caps";
+            rx.SaveChangedState = true;
+            Assert.Contains("<span style=\"color:#3366ff;\">Dose: </span>2 caps ", rx.Sumary);
+            // A script without a first-script date has the date empty.
             rx.FirstScript = null;
-            Assert.Throws<InvalidOperationException>(() => rx.RtfSumary);
+            Assert.Contains(@"\b\f0First script: \b0  \par", rx.RtfSumary);
+            Assert.Contains("<span style=\"color:#3366ff;\">First Script: </span> ", new CurrentRx(new Rx { DOSE = "1 cap" }).Sumary);
+        }
+
+        [Fact]
+        public void DrugFollowsWhatIsAssignedLast()
+        {
+            TestEnvironment.Setup();
+            var rx = new CurrentRx(new Rx());
+            Assert.Equal("", rx.DrugName);
+            rx.Drug = new DrugInfo { DRUG_NO = 1001, TRADE_NAME = "Amoxil", FORM = "capsule", PACK_SIZE = "20", PBS_TYPE = "PBS" };
+            Assert.Equal("P", rx.ScriptCode);
+            rx.DrugNo = 1002;
+            Assert.Equal("Ventolin", rx.DrugName);
+            Assert.Equal("inhaler", rx.Drug.FORM);
+            rx.Drug = null;
+            Assert.Equal("", rx.DrugName);
+            Assert.Equal(0, rx.DrugNo);
         }
     }
 }

@@ -42,7 +42,7 @@ namespace PCEHR.Adaptor.Tests
                 Reactions = new List<Reaction> { new Reaction { ITEM = "Codalgin", TYPE = "Vomiting" } },
                 Prescriptions = new List<Prescription> { new Prescription { DRUG_NO = 1001, DOSE = "1 cap", FrequencyDescription = "3 times a day", InstructionDescription = "With meals", QUANTITY = "20", REASON = "Pneumonia" } },
                 Diagnosiss = new List<History> { new History { CONDITION = "Community acquired pneumonia", HISTORY_CODE = "D3500", SIDE = "R" } },
-                Procedure = new List<History> { new History { CONDITION = "Appendicectomy", HISTORY_CODE = "P8800", Date = new DateTime(1990, 8, 20) } },
+                Procedure = new List<History> { new History { CONDITION = "Appendicectomy", HISTORY_CODE = "P8800", Date = new DateTime(1990, 8, 20) }, new History { CONDITION = "Tonsillectomy" } },
                 Histories = new List<History> { new History { CONDITION = "Ex-smoker", COMMENT = "ceased 2015" } },
                 Immunisations = new List<Immunisation> { new Immunisation { TYPE = "Fluarix Tetra", SEQUENCE = 1, Date = new DateTime(2024, 5, 1) } },
                 Pathologys = new List<Pathology> { new Pathology { TEST_NAME = "Full blood count", REPORT_TEXT = @"{\rtf1\ansi Haemoglobin 128 g/L\par}", COLLECTION_DATE = new DateTime(2024, 4, 30) } },
@@ -111,7 +111,7 @@ namespace PCEHR.Adaptor.Tests
             Assert.Equal(new[] { "Cough" }, cda.Descendants(V + "content").Where(c => (string)c.Attribute("styleCode") == "Bold").Select(c => c.Value));
             Assert.Contains("CodalginVomiting", sections["Adverse Reactions"]);
             Assert.Contains("Amoxil 500 mg capsule 201 cap, 3 times a day With mealsPneumonia", sections["Medications"]);
-            Assert.Contains("code=\"18890102\"", cda.Descendants(V + "section").ElementAt(2).ToString());
+            Assert.Contains("code=\"18890102\" codeSystem=\"2.16.840.1.113883.6.128\"", cda.Descendants(V + "section").ElementAt(2).ToString());
             Assert.Contains("Community acquired pneumonia; Right", sections["Diagnoses/Interventions"]);
             Assert.Contains("Appendicectomy20 Aug 1990", sections["Diagnoses/Interventions"]);
             Assert.Contains("Ex-smoker", sections["Diagnoses/Interventions"]);
@@ -139,8 +139,23 @@ namespace PCEHR.Adaptor.Tests
             Assert.Equal("MedicineDirectionsClinical IndicationAmoxil 500 mg capsule, 201 cap, 3 times a day With mealsPneumonia", sections["Medications"]);
             Assert.Contains("Community acquired pneumonia; Right", sections["Medical History"]);
             Assert.Contains("Appendicectomy", sections["Medical History"]);
+            Assert.Contains("Tonsillectomy", sections["Medical History"]);
             Assert.Contains("Ex-smokerceased 2015", sections["Medical History"]);
             Assert.Contains("Fluarix Tetra", sections["Immunisations"]);
+        }
+
+        [Fact]
+        public void OnlyACurrentMedicareCardIsSentAsTheEntitlement()
+        {
+            var patient = RecordStore.NewPatient();
+            var current = Nehta.VendorLibrary.CDA.Common.BaseCDAModel.CreateSubjectOfCare();
+            DocumentCommon.HydrateSubjectofCare(current, false, patient, RecallGlobalSetting.Instance.HIService_HPIO);
+            patient.MedicareCard.IsExpire = true;
+            var expired = Nehta.VendorLibrary.CDA.Common.BaseCDAModel.CreateSubjectOfCare();
+            DocumentCommon.HydrateSubjectofCare(expired, false, patient, RecallGlobalSetting.Instance.HIService_HPIO);
+
+            Assert.Equal("2953701501", current.Participant.Entitlements.Single().Id.Extension);
+            Assert.Null(expired.Participant.Entitlements);
         }
 
         [Fact]

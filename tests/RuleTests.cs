@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using Nehta.VendorLibrary.CDA.Common.Enums;
 using PCEHR.Adaptor.Tests.Support;
@@ -162,6 +163,30 @@ namespace PCEHR.Adaptor.Tests
             Assert.Equal(all ? new[] { "Ex-smoker, ceased 2015" } : new string[0], document.Histories.Select(h => h.CONDITION));
             Assert.Equal(all ? new[] { 2, 2, 2 } : new[] { 0, 0, 0 }, new[] { document.Reactions.Count, document.Immunisations.Count, document.Prescriptions.Count });
             Assert.Equal(isEventSummary, document.Pathologys != null);
+        }
+
+        [Fact]
+        public void SummaryFilesEachHistoryByItsCode()
+        {
+            var file = Path.Combine(TestEnvironment.NewFolder(), "clinic-data.xml");
+            File.WriteAllText(file, @"<ClinicData>
+  <History PatientGUID=""4d2c1b0a-0000-4000-8000-000000000001"" CONDITION=""Asthma"" HISTORY_CODE=""D4500"" />
+  <History PatientGUID=""4d2c1b0a-0000-4000-8000-000000000001"" CONDITION=""Appendicectomy"" HISTORY_CODE=""P8800"" />
+  <History PatientGUID=""4d2c1b0a-0000-4000-8000-000000000001"" CONDITION=""Biopsy"" HISTORY_CODE=""P8"" />
+  <History PatientGUID=""4d2c1b0a-0000-4000-8000-000000000001"" CONDITION=""Ex-smoker"" />
+</ClinicData>");
+            ClinicDataStore.FilePath = file;
+            var document = new SendDocument { Patient = new Patient { ContactGUID = new Guid("4d2c1b0a-0000-4000-8000-000000000001") }, Staff = TestEnvironment.Staff };
+            using (var control = new SummaryInfoCtrl())
+            {
+                control.InitialLizeSummaryInfoCtrl(false, document);
+                control.RemoveUnCheckedItems();
+            }
+            TestEnvironment.Setup();
+
+            Assert.Equal(new[] { "Asthma" }, document.Diagnosiss.Select(h => h.CONDITION));
+            Assert.Equal(new[] { "Appendicectomy", "Biopsy" }, document.Procedure.Select(h => h.CONDITION).OrderBy(c => c));
+            Assert.Equal(new[] { "Ex-smoker" }, document.Histories.Select(h => h.CONDITION));
         }
     }
 }

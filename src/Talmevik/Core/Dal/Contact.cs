@@ -104,7 +104,7 @@ namespace Talmevik.Core.Dal
         /// <summary>The patient's reference number on the card.</summary>
         public string Order { get; set; }
 
-        /// <summary>Set when the card may be sent as the patient's Medicare entitlement.</summary>
+        /// <summary>Set when the card has expired; only a current card is sent as the patient's Medicare entitlement.</summary>
         public bool IsExpire { get; set; }
     }
 
