@@ -166,7 +166,7 @@ namespace PCEHR.Adaptor
 
         public static bool ValidateEmail(string email)
         {
-            Regex rxpattern = new Regex("^([\\w\\.\\-]+)@([\\w\\-]+)((\\.(\\w){2,3})+)$");
+            Regex rxpattern = new Regex("^([\\w\\.\\-]+)@([\\w\\-]+)((\\.(\\w){2,})+)$");
             if (rxpattern.Match(email).Success)
                 return true;
             return false;
@@ -181,7 +181,7 @@ namespace PCEHR.Adaptor
         private string ValidateHINumber(string name, string value, bool showErrorMessage = true)
         {
             string IHI = value;
-            if (!IsDigitsOnly(IHI) && IHI.Length != 16)
+            if (string.IsNullOrEmpty(IHI) || IHI.Length != 16)
             {
                 string message = string.Format("{0} is incorrect format", name);
                 if (showErrorMessage)
@@ -408,9 +408,9 @@ namespace PCEHR.Adaptor
             org.BusinessAddress = new BusinessAddress();
             RecallGlobalSetting info = RecallGlobalSetting.Instance;
             string[] parts = info.HIService_Addr.Split(new string[]{", "}, StringSplitOptions.None);
-            if (parts.Length != 4)
-                return null;
             org.BusinessAddress.Branch = info.HIService_OrgName;
+            if (parts.Length != 4)
+                return org;
             org.BusinessAddress.StreetAddress = parts[0];
             org.BusinessAddress.Suburb = parts[1];
             org.BusinessAddress.State = parts[2];
@@ -676,7 +676,8 @@ namespace PCEHR.Adaptor
             X509Chain chain = new X509Chain();
             chain.ChainPolicy.RevocationMode = X509RevocationMode.NoCheck;
             chain.ChainPolicy.RevocationFlag = X509RevocationFlag.EntireChain;
-            chain.Build(certificate);
+            if (!chain.Build(certificate))
+                throw new System.Security.Cryptography.CryptographicException(string.Join(" ", chain.ChainStatus.Select(c => c.StatusInformation.Trim())));
         }
         public static Nehta.VendorLibrary.PCEHR.RegisterPCEHR.sex ConvertGender(string gender)
         {
@@ -1088,6 +1089,7 @@ namespace PCEHR.Adaptor
 
             catch (FaultException)
             {
+                errorMessage = GetResponseError(client.SoapMessages.SoapResponse);
             }
 
             if (!string.IsNullOrEmpty(errorMessage))
@@ -1214,7 +1216,7 @@ namespace PCEHR.Adaptor
                 serverRequest.individual.demographics.name.givenName = new string[] { info.Patient.FirstName };
                 serverRequest.individual.demographics.name.familyName = info.Patient.SurName;
                 serverRequest.individual.demographics.dateOfBirth = info.Patient.Dob.Value;
-                if (!string.IsNullOrEmpty(info.Patient.MedicareCard.Code))
+                if (!string.IsNullOrEmpty(info.Patient.MedicareCard?.Code))
                     serverRequest.individual.demographics.medicareCardNumber = info.Patient.MedicareCard.Code;
 
                 serverRequest.individual.demographics.sex = info.Patient.Gender == "M" ? Nehta.VendorLibrary.PCEHR.RegisterPCEHR.sex.Male
@@ -1253,8 +1255,8 @@ namespace PCEHR.Adaptor
                     serverRequest.representative.demographics.name = new nameTypeSupp();
                     serverRequest.representative.demographics.name.familyName = info.AuthorisedRepresentative.SurName;
                     serverRequest.representative.demographics.name.givenName = new string[] { info.AuthorisedRepresentative.FirstName };
-                    serverRequest.representative.demographics.medicareCardNumber = info.AuthorisedRepresentative.MedicareCard.Code;
-                    serverRequest.representative.demographics.dvaFileNumber = info.AuthorisedRepresentative.VeteranCard.Code;
+                    serverRequest.representative.demographics.medicareCardNumber = info.AuthorisedRepresentative.MedicareCard?.Code;
+                    serverRequest.representative.demographics.dvaFileNumber = info.AuthorisedRepresentative.VeteranCard?.Code;
                     serverRequest.representative.demographics.sex = info.AuthorisedRepresentative.Gender == "M" ? Nehta.VendorLibrary.PCEHR.RegisterPCEHR.sex.Male
                                                                 : info.AuthorisedRepresentative.Gender == "F" ? Nehta.VendorLibrary.PCEHR.RegisterPCEHR.sex.Female
                                                                 : info.AuthorisedRepresentative.Gender == "U" ? Nehta.VendorLibrary.PCEHR.RegisterPCEHR.sex.Unknown :
@@ -1285,7 +1287,7 @@ namespace PCEHR.Adaptor
 
                     if (serverResult.ivcDetails != null)
                     {
-                        string serverResult1 = string.Format("{0}\n IVC code:{1}\t\t Valid to: {2}", resultData, serverResult.ivcDetails.code, serverResult.ivcDetails.expiryDate.ToString("dd/MM/yyyyy"));
+                        string serverResult1 = string.Format("{0}\n IVC code:{1}\t\t Valid to: {2}", resultData, serverResult.ivcDetails.code, serverResult.ivcDetails.expiryDate.ToString("dd/MM/yyyy"));
                         frmd.IVCCode = serverResult.ivcDetails.code;
                         frmd.IVCExpiryDate = serverResult.ivcDetails.expiryDate.ToLongDateString();
                         resultData = serverResult1;
@@ -1371,17 +1373,17 @@ namespace PCEHR.Adaptor
             switch (indigenousStatus)
             {
                 case "1":
-                    return registerPCEHRAssertionsIdentityIndigenousStatus.Both;
-                case "2":
                     return registerPCEHRAssertionsIdentityIndigenousStatus.Aboriginal;
-                case "3":
+                case "2":
                     return registerPCEHRAssertionsIdentityIndigenousStatus.Islander;
+                case "3":
+                    return registerPCEHRAssertionsIdentityIndigenousStatus.Both;
                 case "4":
                     return registerPCEHRAssertionsIdentityIndigenousStatus.NeitherAboriginalNorTorresStraitOrigin;
                 case "9":
                     return registerPCEHRAssertionsIdentityIndigenousStatus.NotStated;
             }
-            return registerPCEHRAssertionsIdentityIndigenousStatus.Both;
+            return registerPCEHRAssertionsIdentityIndigenousStatus.NotStated;
         }
 
         private registerPCEHRAssertionsIvcCorrespondenceChannel GetIvcCorrespondenceChanel(string contactChanel)
@@ -1556,11 +1558,12 @@ namespace PCEHR.Adaptor
 
                             accessCode = frm.AccessCode;
                             isEmergency = frm.Emergency;
+                            isAgain = true;
                         }
-                        else
+                        // The request is sent again with the access code (or as emergency access).
                         {
                             gainPCEHRAccessRequest.authorisationDetails = new gainPCEHRAccessPCEHRRecordAuthorisationDetails
-                                                { accessCode = accessCode, accessType = gainPCEHRAccessPCEHRRecordAuthorisationDetailsAccessType.AccessCode };
+                                                { accessCode = accessCode, accessType = isEmergency ? gainPCEHRAccessPCEHRRecordAuthorisationDetailsAccessType.EmergencyAccess : gainPCEHRAccessPCEHRRecordAuthorisationDetailsAccessType.AccessCode };
                             serverResponse = new gainPCEHRAccessResponseIndividual();
                             serverResult = client.GainPCEHRAccess(pcehrHeader, gainPCEHRAccessRequest, out serverResponse);
                             if (serverResult != null)

@@ -303,9 +303,10 @@ namespace PCEHR.Adaptor
 
         private void FillData()
         {
-            // When ATSI is null, "9" is sent, which is the "Not stated" key in IndigenousStatus.
+            // When ATSI is null or 0 (both shown as "Not stated"), "9" is sent, which is the "Not stated"
+            // key in IndigenousStatus.
             RegistrationInfo.IndigenousStatus =
-                RegistrationInfo.Patient.ATSI.HasValue ? RegistrationInfo.Patient.ATSI.Value.ToString() : "9";
+                RegistrationInfo.Patient.ATSI.HasValue && RegistrationInfo.Patient.ATSI.Value != 0 ? RegistrationInfo.Patient.ATSI.Value.ToString() : "9";
 
             RegistrationInfo.ResponseType = (string)cmbResponseType.Value;
             RegistrationInfo.ResponseMethod = (string)cmbResponseMethod.Value;
@@ -396,8 +397,13 @@ namespace PCEHR.Adaptor
                 }
             }
 
-            // Dob.Value throws if the patient has no date of birth. The check above lets a patient
-            // through on an IHI number alone.
+            // The check above lets a patient through on an IHI number alone, but the age rules below
+            // need the date of birth.
+            if (!RegistrationInfo.Patient.Dob.HasValue)
+            {
+                MessageBox.Show("The patient's date of birth is required.");
+                return false;
+            }
             int age = Helper.GetYearOlds(RegistrationInfo.Patient.Dob.Value,
                                        DateTime.UtcNow);
 
@@ -442,16 +448,16 @@ namespace PCEHR.Adaptor
 
                     // A representative with only a DVA number is rejected here. A representative
                     // with both a Medicare and a DVA number passes.
-                    if (string.IsNullOrEmpty(RegistrationInfo.AuthorisedRepresentative.MedicareCard.Code) &&
-                        !string.IsNullOrEmpty(RegistrationInfo.AuthorisedRepresentative.VeteranCard.Code))
+                    if (string.IsNullOrEmpty(RegistrationInfo.AuthorisedRepresentative.MedicareCard?.Code) &&
+                        !string.IsNullOrEmpty(RegistrationInfo.AuthorisedRepresentative.VeteranCard?.Code))
                     {
                         MessageBox.Show(
                             "DVA number is not allowed in dependent registration, please provide Medicare number.",
                             "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return false;
                     }
-                    //Authorised rep cannot be < 14 years
-                    if (
+                    //Authorised rep cannot be < 14 years; a representative known by IHI alone may have no date of birth
+                    if (RegistrationInfo.AuthorisedRepresentative.Dob.HasValue &&
                         Math.Abs(Helper.GetYearOlds(RegistrationInfo.AuthorisedRepresentative.Dob.Value,
                                                     RegistrationInfo.Patient.Dob.Value)) < 14)
                     {
@@ -465,8 +471,8 @@ namespace PCEHR.Adaptor
                     }
 
                     //Authorised Rep must have matched medicare number or set the parental assertion true
-                    if (!string.IsNullOrEmpty(RegistrationInfo.AuthorisedRepresentative.MedicareCard.Code) &&
-                        !string.IsNullOrEmpty(RegistrationInfo.Patient.MedicareCard.Code) &&
+                    if (!string.IsNullOrEmpty(RegistrationInfo.AuthorisedRepresentative.MedicareCard?.Code) &&
+                        !string.IsNullOrEmpty(RegistrationInfo.Patient.MedicareCard?.Code) &&
                         !RegistrationInfo.AuthorisedRepresentative.MedicareCard.Code.Equals(
                             RegistrationInfo.Patient.MedicareCard.Code))
                     {
@@ -481,8 +487,8 @@ namespace PCEHR.Adaptor
                                 return false;
                             }
                     }
-                    else if (string.IsNullOrEmpty(RegistrationInfo.AuthorisedRepresentative.MedicareCard.Code) ||
-                        string.IsNullOrEmpty(RegistrationInfo.Patient.MedicareCard.Code))
+                    else if (string.IsNullOrEmpty(RegistrationInfo.AuthorisedRepresentative.MedicareCard?.Code) ||
+                        string.IsNullOrEmpty(RegistrationInfo.Patient.MedicareCard?.Code))
                     {
                         if (!RegistrationInfo.isParentalAssertion)
                         {

@@ -5,6 +5,7 @@ using System.IO.Compression;
 using System.Linq;
 using System.Windows.Forms;
 using ClinNet.DAL;
+using Nehta.VendorLibrary.CDAPackage;
 using Nehta.VendorLibrary.PCEHR;
 using PCEHR.Adaptor.Tests.Support;
 using Talmevik.Core.Dal;
@@ -97,6 +98,24 @@ namespace PCEHR.Adaptor.Tests
             using (var d = Dialogs.Answer())
             {
                 Assert.Equal(string.Empty, new Helper().UnZip(changed, TestEnvironment.NewFolder()));
+                Assert.StartsWith("Verify Certificate for unzip fail - ", Assert.Single(d.Messages));
+            }
+        }
+
+        [Fact]
+        public void PackageSignedByAnUntrustedCertificateIsRefused()
+        {
+            var folder = TestEnvironment.NewFolder();
+            TestEnvironment.Run(folder, "openssl", "req -x509 -newkey rsa:2048 -sha256 -days 30 -nodes -subj \"/CN=Untrusted\" -keyout k.key -out c.crt");
+            TestEnvironment.Run(folder, "openssl", "pkcs12 -export -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1 -inkey k.key -in c.crt -out c.pfx -passout pass:x");
+            var package = new CDAPackage(new Approver { PersonId = new Uri("http://ns.electronichealth.net.au/id/hi/hpii/1.0/8003610000000000"), PersonFamilyName = "Other", PersonGivenNames = new List<string> { "Ann" } });
+            package.CreateRootDocument(System.Text.Encoding.UTF8.GetBytes("<ClinicalDocument xmlns=\"urn:hl7-org:v3\"><title>Test</title></ClinicalDocument>"));
+            var zip = Path.Combine(folder, "package.zip");
+            CDAPackageUtility.CreateZip(package, zip, new System.Security.Cryptography.X509Certificates.X509Certificate2(Path.Combine(folder, "c.pfx"), "x"));
+
+            using (var d = Dialogs.Answer())
+            {
+                Assert.Equal(string.Empty, new Helper().UnZip(zip, TestEnvironment.NewFolder()));
                 Assert.StartsWith("Verify Certificate for unzip fail - ", Assert.Single(d.Messages));
             }
         }

@@ -13,7 +13,7 @@ namespace PCEHR.Adaptor.Tests
     /// The form is shown as the program shows it and worked as a user would: tick the representative
     /// box where it is enabled, pick the representative in the patient search, tick the parental
     /// assertion, submit. No consent is given, so a registration that passes these checks stops at the
-    /// consent message.
+    /// consent message. A patient with no date of birth (age -1) is stopped before the age rules.
     /// </summary>
     public class RegistrationTests
     {
@@ -28,7 +28,7 @@ namespace PCEHR.Adaptor.Tests
         {
             return new Patient
             {
-                ContactGUID = Guid.NewGuid(), FirstName = firstName, SurName = "Citizen", Gender = "F", ATSI = 4,
+                ContactGUID = Guid.NewGuid(), FirstName = firstName, SurName = "Citizen", Gender = "F", ATSI = 0,
                 Dob = DateTime.UtcNow.Date.AddYears(-age).AddMonths(-6),
                 HI = new HI { IHINumber = "8003608833357361" },
                 MedicareCard = new MedicareCard { Code = medicare },
@@ -42,7 +42,8 @@ namespace PCEHR.Adaptor.Tests
             { "Mother", Person("Jane", 40, "2953701501") },
             { "Father", Person("John", 42, "3950123452") },
             { "Veteran", Person("Ann", 45, "", "NX123456") },
-            { "Sister", Person("Kate", 20, "2953701501") }
+            { "Sister", Person("Kate", 20, "2953701501") },
+            { "IhiOnly", new Patient { ContactGUID = Guid.NewGuid(), FirstName = "Jo", SurName = "Citizen", HI = new HI { IHINumber = "8003608833357361" } } }
         };
 
         private static T Find<T>(Control form, string name) where T : Control
@@ -59,9 +60,15 @@ namespace PCEHR.Adaptor.Tests
         [InlineData(10, false, "Sister", false, " There is less than 14-year age gap between representative and dependant.")]
         [InlineData(10, false, "Father", false, "Medicare card of representative and patient must be the same or Parental Assertion should tick if Authorised Representative has parental responsibilities.")]
         [InlineData(10, false, "Father", true, Consent)]
+        [InlineData(10, false, "IhiOnly", true, Consent)]
+        [InlineData(-1, false, null, false, "The patient's date of birth is required.")]
         public void SubmitChecksTheAgeAndTheRepresentative(int age, bool tickRepresentative, string representative, bool parentalAssertion, string message)
         {
             var info = new PcehrRegistrationInfo { Patient = Person("Tom", age, "2953701501"), Staff = TestEnvironment.Staff };
+            if (age < 0)
+            {
+                info.Patient.Dob = null;
+            }
             var step = 0;
             using (var form = new frmRegisterPCEHR { RegistrationInfo = info })
             using (var d = Dialogs.Answer(DialogResult.OK, f =>
@@ -106,6 +113,8 @@ namespace PCEHR.Adaptor.Tests
                 Assert.Equal(new[] { message }, d.Messages);
             }
             Assert.Equal(representative == null ? null : Representatives[representative], info.AuthorisedRepresentative);
+            // The patient's ATSI 0 is shown and sent as "Not stated".
+            Assert.Equal("9", info.IndigenousStatus);
         }
     }
 }

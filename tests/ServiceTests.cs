@@ -45,7 +45,7 @@ namespace PCEHR.Adaptor.Tests
                 HPIO = Setting.HIService_HPIO,
                 OrganizationName = Setting.HIService_OrgName,
                 MBSStatus = new registerPCEHRAssertionsDocument { type = registerPCEHRAssertionsDocumentType.MBS, status = registerPCEHRAssertionsDocumentStatus.ConsentGiven },
-                IndigenousStatus = "4",
+                IndigenousStatus = "1",
                 ResponseType = "1",
                 ResponseMethod = "1",
                 Email = "alex@example.com",
@@ -63,6 +63,7 @@ namespace PCEHR.Adaptor.Tests
 
             Assert.Contains("PCEHR_SUCCESS", first);
             Assert.Contains("IVC code:", first);
+            Assert.Contains("indigenousStatus=\"Aboriginal\"", File.ReadAllText(RecordStore.RecordPath(patient)));
             Assert.Contains("PCEHR_ERROR_9008", second);
             Assert.Equal(PcehrServiceResult.ExistWithoutCode, Helper.DoesExistPCEHR(patient, TestEnvironment.Staff, out message, false));
         }
@@ -75,7 +76,7 @@ namespace PCEHR.Adaptor.Tests
             child.Dob = DateTime.Today.AddYears(-6);
             var parent = RecordStore.NewPatient();
             parent.HI = new HI();
-            parent.VeteranCard = new VeteranCard();
+            parent.VeteranCard = null;
             var info = new PcehrRegistrationInfo
             {
                 Patient = child,
@@ -104,6 +105,7 @@ namespace PCEHR.Adaptor.Tests
         [Theory]
         [InlineData("8003608833357362", "Invalid IHI number")]
         [InlineData("80036088", "IHI is incorrect format")]
+        [InlineData(null, "IHI is incorrect format")]
         public void InvalidIhiIsNotLookedUp(string ihi, string said)
         {
             var patient = RecordStore.NewPatient();
@@ -160,6 +162,17 @@ namespace PCEHR.Adaptor.Tests
             {
                 Assert.Equal(PcehrServiceResult.NetworkFail, Helper.GainAccessDocument(patient, TestEnvironment.Staff));
                 Assert.Equal(new[] { "NETWORKFAILURE" }, d.Messages);
+            }
+        }
+
+        [Fact]
+        public void AnOrganisationAddressInAnotherFormStillLetsTheRecordBeChecked()
+        {
+            var patient = RecordStore.Seed(RecordStore.NewPatient(), "");
+            string message;
+            using (TestEnvironment.Setting("HIService_Addr", "12 Harbour Street Sydney NSW 2000"))
+            {
+                Assert.Equal(PcehrServiceResult.ExistWithoutCode, Helper.DoesExistPCEHR(patient, TestEnvironment.Staff, out message, false));
             }
         }
 

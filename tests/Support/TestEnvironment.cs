@@ -193,7 +193,7 @@ namespace PCEHR.Adaptor.Tests.Support
             CertSerial = new X509Certificate2(crt).SerialNumber;
         }
 
-        private static string Run(string folder, string program, string arguments)
+        internal static string Run(string folder, string program, string arguments)
         {
             var start = new ProcessStartInfo(program, arguments)
             {
