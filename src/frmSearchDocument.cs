@@ -81,12 +81,12 @@ namespace PCEHR.Adaptor
 
         #region Private properties
         /// <summary>
-        /// These fields are static, so every open frmSearchDocument shares the result list, the
-        /// access state and the current zip path.
+        /// The result list and the access state are static, so every open frmSearchDocument shares
+        /// them; the current zip path is each window's own.
         /// </summary>
         public static BindingList<DocumentInfo> _list;
         public static PcehrServiceResult _isGainAccess;
-        public static string _currentDocZip;
+        public string _currentDocZip;
         string _setID;
         static List<KeyValuePair<string, string>> _documentTypes;
         public static List<KeyValuePair<string, string>> DocumentTypes
@@ -206,9 +206,8 @@ namespace PCEHR.Adaptor
                 }
             }
 
-            // Printing uses the zip of the last download, which may belong to a different row than
-            // the one selected now.
-            if (!string.IsNullOrEmpty(this.DocZipPath))
+            // Printing uses the zip of the last download, so the selected row must be the one viewed.
+            if (!string.IsNullOrEmpty(this.DocZipPath) && DocViewing != null && item.DocumentID == DocViewing.DocumentID)
             {
                 Helper helper = new Helper();
                 // The viewer is reloaded from the zip before printing, which also refreshes
@@ -533,12 +532,16 @@ namespace PCEHR.Adaptor
             if ((result.Contains(PCEHR_SUCCESS)))
             {
                 // Navigating to an empty string clears the viewer so the removed document is no
-                // longer shown.
-                this.documentViewer.Navigate("");
-                if (this.OnRemovedClick != null)
+                // longer shown. This runs on a worker thread, so the viewer and the handlers are
+                // reached on the UI thread.
+                this.ShowErrorMessage(() =>
                 {
-                    this.OnRemovedClick(this, null);
-                }
+                    this.documentViewer.Navigate("");
+                    if (this.OnRemovedClick != null)
+                    {
+                        this.OnRemovedClick(this, null);
+                    }
+                });
                 this.ShowErrorMessage(() =>
                 {
                     MessageBox.Show(this, "Removed Successfully.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -584,6 +587,7 @@ namespace PCEHR.Adaptor
             }
             if (_isGainAccess == PcehrServiceResult.AccessCodeFail || _isGainAccess == PcehrServiceResult.Error || _isGainAccess == PcehrServiceResult.NetworkFail)
             {
+                _currentDocZip = string.Empty;
                 return;
             }
             helper.GetDocument(certSerial, this.Patient, this.Staff, branch, orgOID, setting.PCEHRURI, docInfo.DocumentID, docInfo.ReposistoryID, _currentDocZip);
@@ -1159,9 +1163,9 @@ namespace PCEHR.Adaptor
                     if (valuesCopy[i].DisplayText.IndexOf("(") == -1) // Regular day
                     {
                         string dateString = ((DateTime?)valuesCopy[i].DataValue).Value.ToString("dd/MM/yyyy");
-                        // The date text is parsed back, so 14:30 on 5 March and 09:00 on 5 March
+                        // The value is the day alone, so 14:30 on 5 March and 09:00 on 5 March
                         // both give the value for 5 March.
-                        var newValueListItem = new ValueListItem(DateTime.Parse(dateString), dateString);
+                        var newValueListItem = new ValueListItem(((DateTime?)valuesCopy[i].DataValue).Value.Date, dateString);
 
                         // Duplicate days are skipped by matching the display text, so each day
                         // appears once.

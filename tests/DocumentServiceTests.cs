@@ -277,9 +277,36 @@ namespace PCEHR.Adaptor.Tests
                 Assert.Equal(id, form.DocViewing.DocumentID);
                 Assert.True(File.Exists(form.DocZipPath));
 
+                bool? removedOnUiThread = null;
+                form.OnRemovedClick += (s, e) => removedOnUiThread = !form.InvokeRequired;
                 Click(form, "btnRemoveDoc_Click");
                 WaitFor(() => d.Messages.Contains("Removed Successfully.") && grid.Rows.Count == 0);
                 Assert.Equal(new[] { "Are you sure to remove this document?", "Removed Successfully." }, d.Messages);
+                Assert.True(removedOnUiThread);
+            }
+        }
+
+        [Fact]
+        public void EachSearchWindowKeepsTheDocumentItViewed()
+        {
+            var first = RecordStore.Seed(RecordStore.NewPatient(), "", Setting.HIService_HPIO);
+            var second = RecordStore.Seed(RecordStore.NewPatient(), "", Setting.HIService_HPIO);
+            string id, message;
+            new Helper().UploadEventSumaryDocument(second, TestEnvironment.Staff, BuildEventSummary(second, out id), out message);
+
+            using (Dialogs.Answer(DialogResult.Yes))
+            using (var firstForm = new frmSearchDocument { Patient = first, Staff = TestEnvironment.Staff })
+            using (var secondForm = new frmSearchDocument { Patient = second, Staff = TestEnvironment.Staff })
+            {
+                firstForm.Show();
+                secondForm.Show();
+                var grid = (Infragistics.Win.UltraWinGrid.UltraGrid)secondForm.Controls.Find("grdDocumentlist", true)[0];
+                WaitFor(() => grid.Rows.Count == 1);
+                Click(secondForm, "btnView_Click");
+                WaitFor(() => secondForm.CurrentVersionNumber == "1");
+
+                Assert.True(File.Exists(secondForm.DocZipPath));
+                Assert.Equal(string.Empty, firstForm.DocZipPath);
             }
         }
 
