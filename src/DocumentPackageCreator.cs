@@ -18,13 +18,13 @@ namespace PCEHR.Adaptor
 
             // The approver is identified by a URI built from the staff member's HI IHINumber.
             var HPIIDetailsUri = string.Format("http://ns.electronichealth.net.au/id/hi/hpii/1.0/{0}", staff.HI.IHINumber);
-            var creator = new Approver()
+            var approver = new Approver()
             {
                 PersonId = new Uri(HPIIDetailsUri),
                 PersonFamilyName = staff.SurName,
                 PersonGivenNames = new List<string> { staff.FirstName }
             };
-            this._package = new CDAPackage(creator);
+            this._package = new CDAPackage(approver);
             this._attachedFiles = new List<string>();
         }
 

@@ -171,7 +171,7 @@ namespace PCEHR.Adaptor
                 return true;
             return false;
         }
-        private bool IsDigitsOnly(string str)
+        private bool IsLuhnCheckDigitValid(string str)
         {
             if (string.IsNullOrEmpty(str))
                 return false;
@@ -188,7 +188,7 @@ namespace PCEHR.Adaptor
                     MessageBox.Show(message, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return message;
             }
-            else if (!IsDigitsOnly(IHI) && IHI.Length == 16)
+            else if (!IsLuhnCheckDigitValid(IHI) && IHI.Length == 16)
             {
                 string message = string.Format("Invalid {0} number", name);
                 if (showErrorMessage)
@@ -426,9 +426,9 @@ namespace PCEHR.Adaptor
                 MessageBox.Show("Can not unzip this document", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
-            Helper fh = new Helper();
+            Helper helper = new Helper();
             string extractDir = System.IO.Path.GetTempPath();
-            string path = fh.UnZip(zipFile, extractDir);
+            string path = helper.UnZip(zipFile, extractDir);
             string styleVersion = Talmevik.Core.Setting.RecallGlobalSetting.Instance.PCEHRStySheetVersion;
             if (!string.IsNullOrEmpty(path))
             {
@@ -444,7 +444,7 @@ namespace PCEHR.Adaptor
                         XmlDocument xmlResultsDoc = new XmlDocument();
                         xmlResultsDoc.XmlResolver = null;
                         xmlResultsDoc.Load(path);
-                        bool tempFlag = false;
+                        bool isStyleVersionFound = false;
                         System.Xml.XmlElement root = xmlResultsDoc.DocumentElement;
                         XmlNodeList templatesId = root.GetElementsByTagName("templateId");
 
@@ -474,12 +474,12 @@ namespace PCEHR.Adaptor
                                     for (int i = 0; i < node.Attributes.Count; i++)
                                     {
                                         if (node.Attributes[i].Value == styleVersion)
-                                            tempFlag = true;
+                                            isStyleVersionFound = true;
                                     }
                                 }
                             }
                         }
-                        if (!tempFlag)
+                        if (!isStyleVersionFound)
                         {
                             if (MessageBox.Show(" The clinical document is not compliant with the rendering specification version. Would you like to view it anyway?",
                                                     "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
@@ -574,9 +574,9 @@ namespace PCEHR.Adaptor
             string[] data = orgUri.Split(new string[] { ":" }, StringSplitOptions.None);
             if (data.Length == 3)
             {
-                string strPost = data[2];
-                strPost = strPost.Substring(0, strPost.IndexOf('/'));
-                int.TryParse(strPost, out port);
+                string strPort = data[2];
+                strPort = strPort.Substring(0, strPort.IndexOf('/'));
+                int.TryParse(strPort, out port);
             }
             Uri result = new Uri(orgUri);
             if (port > 0)
@@ -606,7 +606,7 @@ namespace PCEHR.Adaptor
 
         public static PcehrServiceResult DoesExistPCEHR(Patient patient, Talmevik.Core.Dal.Staff staff, out string ErrorMessage, bool showMsg = true)
         {
-            Helper fh = new Helper();
+            Helper helper = new Helper();
             RecallGlobalSetting info = RecallGlobalSetting.Instance;
 
             Location orgInformation = Helper.GetOrgInformation();
@@ -615,7 +615,7 @@ namespace PCEHR.Adaptor
 
             string _PCEHRURI = string.Format("{0}doesPCEHRExist", info.PCEHRURI);
 
-            int serviceResult = fh.CheckPCEHRExist(info.PCEHRCertSerialNumber, patient, staff, OrganisationName, HPIO, _PCEHRURI, out ErrorMessage);
+            int serviceResult = helper.CheckPCEHRExist(info.PCEHRCertSerialNumber, patient, staff, OrganisationName, HPIO, _PCEHRURI, out ErrorMessage);
             if (serviceResult == (int)ServiceResult.None || serviceResult == (int)ServiceResult.NetworkFail || serviceResult == (int)ServiceResult.ServiceFail)
             {
                 if (showMsg)
@@ -647,7 +647,7 @@ namespace PCEHR.Adaptor
         }
         public static PcehrServiceResult GainAccessDocument(Patient patient, Talmevik.Core.Dal.Staff staff, bool again = false, bool showMsg = true)
         {
-            Helper fh = new Helper();
+            Helper helper = new Helper();
             RecallGlobalSetting info = RecallGlobalSetting.Instance;
 
             Location orgInformation = Helper.GetOrgInformation();
@@ -655,7 +655,7 @@ namespace PCEHR.Adaptor
             string HPIO = info.HIService_HPIO;
             string OrganisationName = orgInformation.BusinessAddress.Branch;
 
-            string checkResult = fh.GainPCEHRAccess(serialCert, patient, staff, OrganisationName, HPIO, info.PCEHRURI, again, showMsg);
+            string checkResult = helper.GainPCEHRAccess(serialCert, patient, staff, OrganisationName, HPIO, info.PCEHRURI, again, showMsg);
             if (!checkResult.Equals(REQUEST_SUCCESS) || checkResult.Equals(ACCESSCODEFAULT) || checkResult.Equals(NETWORKFAILURE))
             {
                 if (!string.IsNullOrEmpty(checkResult) & showMsg)
@@ -735,7 +735,7 @@ namespace PCEHR.Adaptor
 
         }
 
-        private DateTime? FormatDateTime(string yyyyMMddhhmmss)
+        private DateTime? ParseDateTime(string yyyyMMddhhmmss)
         {
             try
             {
@@ -1031,10 +1031,8 @@ namespace PCEHR.Adaptor
 
             errorMessage = string.Empty;
             X509Certificate2 certificate = GetCertificate(serialNumberCert);
-            if (!ValidateHI(patient.HI.IHINumber)) return 0;
-            CommonPcehrHeader soapHeader = null;
-
-            soapHeader = CreatePCEHRHeader(staff, OrganisationName, HPIO);
+            if (!ValidateHI(patient.HI.IHINumber)) return (int)ServiceResult.None;
+            CommonPcehrHeader soapHeader = CreatePCEHRHeader(staff, OrganisationName, HPIO);
             soapHeader.IhiNumber = patient.HI.IHINumber;
             DoesPCEHRExistClient client = null;
             try
@@ -1101,10 +1099,8 @@ namespace PCEHR.Adaptor
         {
 
             X509Certificate2 certificate = GetCertificate(serialNumberCert);
-            if (!ValidateHI(patient.HI.IHINumber)) return 0;
-            CommonPcehrHeader soapHeader = null;
-
-            soapHeader = CreatePCEHRHeader(staff, OrganisationName, HPIO);
+            if (!ValidateHI(patient.HI.IHINumber)) return (int)ServiceResult.None;
+            CommonPcehrHeader soapHeader = CreatePCEHRHeader(staff, OrganisationName, HPIO);
             soapHeader.IhiNumber = patient.HI.IHINumber;
             DoesPCEHRExistClient client = null;
             try
@@ -1287,10 +1283,9 @@ namespace PCEHR.Adaptor
 
                     if (serverResult.ivcDetails != null)
                     {
-                        string serverResult1 = string.Format("{0}\n IVC code:{1}\t\t Valid to: {2}", resultData, serverResult.ivcDetails.code, serverResult.ivcDetails.expiryDate.ToString("dd/MM/yyyy"));
+                        resultData = string.Format("{0}\n IVC code:{1}\t\t Valid to: {2}", resultData, serverResult.ivcDetails.code, serverResult.ivcDetails.expiryDate.ToString("dd/MM/yyyy"));
                         frmd.IVCCode = serverResult.ivcDetails.code;
                         frmd.IVCExpiryDate = serverResult.ivcDetails.expiryDate.ToLongDateString();
-                        resultData = serverResult1;
                     }
 
                 }
@@ -1653,7 +1648,7 @@ namespace PCEHR.Adaptor
 
                 if (serverResult != null)
                 {
-                    int numOfDocs = serverResult.RegistryObjectList == null ? 0 : (serverResult.RegistryObjectList != null && serverResult.RegistryObjectList != null && serverResult.RegistryObjectList.ExtrinsicObject != null && serverResult.RegistryObjectList.ExtrinsicObject.Count() > 0 ? serverResult.RegistryObjectList.ExtrinsicObject.Count() : 0);
+                    int numOfDocs = serverResult.RegistryObjectList == null ? 0 : (serverResult.RegistryObjectList != null && serverResult.RegistryObjectList.ExtrinsicObject != null && serverResult.RegistryObjectList.ExtrinsicObject.Count() > 0 ? serverResult.RegistryObjectList.ExtrinsicObject.Count() : 0);
 
                     resultData = string.Format(" Request ID: {0}\n Response status: {1}\n Documents count:{2}\n Transmission Date: {3}\n",
                                               RemoveCharsRequestID(client.SoapMessages.SoapRequestMessageId),
@@ -1704,13 +1699,13 @@ namespace PCEHR.Adaptor
 
         private void BuildDocumentsResult(AdhocQueryResponse queryResponse, IList<DocumentInfo> listDocuments, ref string docinfos)
         {
-            foreach (ExtrinsicObjectType tempEx in queryResponse.RegistryObjectList.ExtrinsicObject)
+            foreach (ExtrinsicObjectType documentEntry in queryResponse.RegistryObjectList.ExtrinsicObject)
             {
-                if (listDocuments != null && listDocuments.Any() && listDocuments.Any(x => x.DocumentID == tempEx.ExternalIdentifier[1].value))
+                if (listDocuments != null && listDocuments.Any() && listDocuments.Any(x => x.DocumentID == documentEntry.ExternalIdentifier[1].value))
                     continue;
                 DocumentInfo doc = new DocumentInfo();
-                doc.DocumentID = tempEx.ExternalIdentifier[1].value;
-                foreach (ClassificationType cl in tempEx.Classification)
+                doc.DocumentID = documentEntry.ExternalIdentifier[1].value;
+                foreach (ClassificationType cl in documentEntry.Classification)
                 {
                     if (cl.classificationScheme == "urn:uuid:f33fb8ac-18af-42cc-ae0e-ed0b0bdb91e1")
                         doc.OrgType = cl.Name.LocalizedString[0].value;
@@ -1738,19 +1733,19 @@ namespace PCEHR.Adaptor
 
 
                 }
-                if (tempEx.Slot != null)
+                if (documentEntry.Slot != null)
                 {
-                    foreach (SlotType1 slItem in tempEx.Slot)
+                    foreach (SlotType1 slItem in documentEntry.Slot)
                     {
                         if (slItem.ValueList == null || slItem.ValueList.Value == null || slItem.ValueList.Value.Length == 0)
                             continue;
                         if (slItem.name == "creationTime")
                         {
-                            doc.CreateDate = FormatDateTime(slItem.ValueList.Value[0]);
+                            doc.CreateDate = ParseDateTime(slItem.ValueList.Value[0]);
                         }
                         if (slItem.name == "serviceStopTime")
                         {
-                            DateTime? dt = FormatDateTime(slItem.ValueList.Value[0]);
+                            DateTime? dt = ParseDateTime(slItem.ValueList.Value[0]);
 
                             doc.ServiceDate = dt;
                             doc.ServiceDateDisplay = (doc.CreateDate != null && dt != null
@@ -1778,7 +1773,7 @@ namespace PCEHR.Adaptor
                     }
                 }
 
-                doc.Status = tempEx.status.Replace("urn:oasis:names:tc:ebxml-regrep:StatusType:", "");
+                doc.Status = documentEntry.status.Replace("urn:oasis:names:tc:ebxml-regrep:StatusType:", "");
                 if (doc.Status.Equals("Deprecated"))
                     doc.Status = "Withdrawn or Removed";
                 if (doc.Status.Equals("Approved"))
@@ -1906,27 +1901,26 @@ namespace PCEHR.Adaptor
             X509Certificate2 certificate = GetCertificate(serialNumberCert);
 
             if (!ValidateHI(patient.HI.IHINumber)) return string.Empty;
-            CommonPcehrHeader soapHeader = null;
-            soapHeader = CreatePCEHRHeader( staff, OrganisationName, HPIO);
+            CommonPcehrHeader soapHeader = CreatePCEHRHeader(staff, OrganisationName, HPIO);
             soapHeader.IhiNumber = patient.HI.IHINumber;
             UploadDocumentClient client = new UploadDocumentClient(GetUri(uriService + "uploadDocument"), certificate, certificate);
             byte[] data = File.ReadAllBytes(DocumentName);
             string fileDocumentName = Path.GetFileName(DocumentName);
-            ProvideAndRegisterDocumentSetRequestType SHS_oaspackage = null;
+            ProvideAndRegisterDocumentSetRequestType uploadRequest = null;
             if (isReplace)
-                SHS_oaspackage = client.CreateRequestForReplacement(data, documentTypeID, fileDocumentName,
+                uploadRequest = client.CreateRequestForReplacement(data, documentTypeID, fileDocumentName,
                                                                         HealthcareFacilityTypeCodes.GeneralPractice,
                                                                         PracticeSettingTypes.GeneralPracticeMedicalClinicService, RepDoumentId
                                                                         );
             else
-                SHS_oaspackage = client.CreateRequestForNewDocument(data, documentTypeID, fileDocumentName,
+                uploadRequest = client.CreateRequestForNewDocument(data, documentTypeID, fileDocumentName,
                                                                             HealthcareFacilityTypeCodes.GeneralPractice,
                                                                             PracticeSettingTypes.GeneralPracticeMedicalClinicService
                                                                         );
             string resultData = string.Empty;
             try
             {
-                DocumentRepository.RegistryResponseType serverResult = client.UploadDocument(soapHeader, SHS_oaspackage);
+                DocumentRepository.RegistryResponseType serverResult = client.UploadDocument(soapHeader, uploadRequest);
                 if (serverResult != null)
                 {
                     string status = serverResult.status.Replace("urn:oasis:names:tc:ebxml-regrep:ResponseStatusType:", "");
@@ -1958,8 +1952,7 @@ namespace PCEHR.Adaptor
             X509Certificate2 certificate = GetCertificate(serialNumberCert);
 
             if (!ValidateHPIOHPII(HPIO, doctor.HI.IHINumber)) return string.Empty;
-            CommonPcehrHeader soapHeader = null;
-            soapHeader = CreatePCEHRHeader( doctor, OrganisationName, HPIO);
+            CommonPcehrHeader soapHeader = CreatePCEHRHeader(doctor, OrganisationName, HPIO);
             soapHeader.IhiNumber = null;
             SearchTemplateClient client = new SearchTemplateClient(GetUri(uriService), certificate, certificate);
             // setup document request information
@@ -2028,9 +2021,8 @@ namespace PCEHR.Adaptor
             X509Certificate2 certificate = GetCertificate(serialNumberCert);
             if (!ValidateHPIOHPII(HPIO, doctor.HI.IHINumber)) return string.Empty;
 
-            CommonPcehrHeader soapHeader = null;
-            soapHeader = CreatePCEHRHeader( doctor, OrganisationName, HPIO);
-            soapHeader.IhiNumber = (null);
+            CommonPcehrHeader soapHeader = CreatePCEHRHeader(doctor, OrganisationName, HPIO);
+            soapHeader.IhiNumber = null;
             GetTemplateClient client = new GetTemplateClient(GetUri(uriService), certificate, certificate);
             string resultData = string.Empty;
             try
@@ -2109,12 +2101,12 @@ namespace PCEHR.Adaptor
             if (path == "")
                 path = AppDomain.CurrentDomain.BaseDirectory;
 
-            string what = CreateShareSumaryDocument3A_Max(path, patient, HPIO, out documentID,"");
-            if (string.IsNullOrEmpty(what))
+            string sourceDocumentPath = CreateShareSumaryDocument3A_Max(path, patient, HPIO, out documentID,"");
+            if (string.IsNullOrEmpty(sourceDocumentPath))
                 return string.Empty;
-            string fileName = System.IO.Path.GetFileNameWithoutExtension(what);
+            string fileName = System.IO.Path.GetFileNameWithoutExtension(sourceDocumentPath);
             string pakegeDocument = string.Format("{0}\\{1}.zip", path, fileName);
-            return MakePakageDocument(serialNumberCert, what, pakegeDocument, staff);
+            return MakePakageDocument(serialNumberCert, sourceDocumentPath, pakegeDocument, staff);
         }
 
         public string CreateEventDocument3A(string serialNumberCert, Talmevik.Core.Dal.Staff staff, Patient patient, string HPIO, out string documentID, string path = "")
@@ -2149,8 +2141,8 @@ namespace PCEHR.Adaptor
             string pakegeDocument = CreateShareSumaryDocument3A(serialCert, staff, patient, HPIO, out documentID, path);
             if (string.IsNullOrEmpty(pakegeDocument))
                 return string.Empty;
-            frmConfirmSendDocument allPreview = new frmConfirmSendDocument();
-            frmPreview frmPreview = new frmPreview { PathZipFile = pakegeDocument, ConfirmForm = allPreview, IsSHS = true };
+            frmConfirmSendDocument confirmForm = new frmConfirmSendDocument();
+            frmPreview frmPreview = new frmPreview { PathZipFile = pakegeDocument, ConfirmForm = confirmForm, IsSHS = true };
             if (frmPreview.ShowDialog() != DialogResult.OK)
                 return string.Empty;
             return pakegeDocument;
@@ -2170,8 +2162,8 @@ namespace PCEHR.Adaptor
             string pakegeDocument = CreateEventDocument3A(serialCert, staff, patient, HPIO, out documentID, path);
             if (string.IsNullOrEmpty(pakegeDocument))
                 return string.Empty;
-            frmConfirmSendEventDocument allPreview = new frmConfirmSendEventDocument();
-            frmPreview frmPreview = new frmPreview { IsSHS = false, PathZipFile = pakegeDocument, ConfirmForm = allPreview };
+            frmConfirmSendEventDocument confirmForm = new frmConfirmSendEventDocument();
+            frmPreview frmPreview = new frmPreview { IsSHS = false, PathZipFile = pakegeDocument, ConfirmForm = confirmForm };
             if (frmPreview.ShowDialog() != DialogResult.OK)
                 return string.Empty;
             return pakegeDocument;
@@ -2180,7 +2172,7 @@ namespace PCEHR.Adaptor
 
         public bool UploadShareSumaryDocument(Patient patient, Talmevik.Core.Dal.Staff staff, string fileName, out string message)
         {
-            Helper fh =  new Helper();
+            Helper helper =  new Helper();
             RecallGlobalSetting info = RecallGlobalSetting.Instance;
             Location orgInformation = Helper.GetOrgInformation();
             string serialCert = info.PCEHRCertSerialNumber;
@@ -2206,7 +2198,7 @@ namespace PCEHR.Adaptor
             if (System.IO.File.Exists(fileName))
             {
 
-                string temp = fh.UploadDocument(serialCert, patient, staff, OrganisationName, HPIO, info.PCEHRURI, fileName, "1.2.36.1.2001.1006.1.16565.6");
+                string temp = helper.UploadDocument(serialCert, patient, staff, OrganisationName, HPIO, info.PCEHRURI, fileName, "1.2.36.1.2001.1006.1.16565.6");
                 message = temp;
                 if (temp.ToUpper().Contains("SUCCESS"))
                 {
@@ -2220,7 +2212,7 @@ namespace PCEHR.Adaptor
 
         public bool UploadEventSumaryDocument(Patient patient, Talmevik.Core.Dal.Staff staff, string fileName, out string message)
         {
-            Helper fh = new Helper();
+            Helper helper = new Helper();
             RecallGlobalSetting info = RecallGlobalSetting.Instance;
             Location orgInformation = Helper.GetOrgInformation();
             string serialCert = info.PCEHRCertSerialNumber;
@@ -2242,7 +2234,7 @@ namespace PCEHR.Adaptor
             }
             if (System.IO.File.Exists(fileName))
             {
-                string temp = fh.UploadDocument(serialCert, patient, staff, OrganisationName, HPIO, info.PCEHRURI, fileName, "1.2.36.1.2001.1006.1.16473.10");
+                string temp = helper.UploadDocument(serialCert, patient, staff, OrganisationName, HPIO, info.PCEHRURI, fileName, "1.2.36.1.2001.1006.1.16473.10");
                 message = temp;
                 if (temp.ToUpper().Contains("SUCCESS"))
                 {
