@@ -463,7 +463,7 @@ namespace PCEHR.Adaptor
 
         private void ImportProgressNote()
         {
-            using (var currentModule = new ClinicalModel())
+            using (var db = new ClinicalModel())
             {
                 var doctor = SendDocumentInfo.Staff;
                 var patGuid = SendDocumentInfo.Patient.ContactGUID;
@@ -471,13 +471,13 @@ namespace PCEHR.Adaptor
                 {
                     // Takes only today's live notes by this staff member for this patient, oldest
                     // first, so LastOrDefault below picks the most recent one.
-                    var progressNotes = currentModule.ProgressSet.Where(p => p.PatientGUID == patGuid && p.DeletedDate == null && SqlFunctions.DateDiff("Day", p.VISIT_DATE, DateTime.Now) == 0 && p.DoctorGUID == doctor.ContactGUID).OrderBy(p => p.VISIT_DATE).ToList();
+                    var progressNotes = db.ProgressSet.Where(p => p.PatientGUID == patGuid && p.DeletedDate == null && SqlFunctions.DateDiff("Day", p.VISIT_DATE, DateTime.Now) == 0 && p.DoctorGUID == doctor.ContactGUID).OrderBy(p => p.VISIT_DATE).ToList();
                     var allowConcurrentProgressNote = ClinNetGlobalSetting.Instance.AllowConcurrentProgressNote;
-                    var seasonInfo = string.Format("\\{0}\\{1}\\{2}", Environment.MachineName, Environment.UserName, System.Diagnostics.Process.GetCurrentProcess().SessionId);
+                    var sessionInfo = string.Format("\\{0}\\{1}\\{2}", Environment.MachineName, Environment.UserName, System.Diagnostics.Process.GetCurrentProcess().SessionId);
                     ClinNet.DAL.Progress progress = null;
                     if (allowConcurrentProgressNote)
                     {
-                        progress = progressNotes.LastOrDefault(p => p.LockComputer == seasonInfo);
+                        progress = progressNotes.LastOrDefault(p => p.LockComputer == sessionInfo);
                     }
                     // If no note is locked by this session, or concurrent notes are off, the
                     // newest note of today is used.
@@ -489,7 +489,7 @@ namespace PCEHR.Adaptor
                     if (CurrentProgessNote != null)
                     {
 
-                        var progressData = currentModule.ProgressDatas.FirstOrDefault(x =>
+                        var progressData = db.ProgressDatas.FirstOrDefault(x =>
                             x.PROGRESSGUID == CurrentProgessNote.PROGRESSGUID);
                         if (progressData != null && progressData.RAW_NOTES != null)
                         {
@@ -525,13 +525,13 @@ namespace PCEHR.Adaptor
                 return null;
             }
             var patGuid = SendDocumentInfo.Patient.ContactGUID;
-            using (var currentModule = new ClinicalModel())
+            using (var db = new ClinicalModel())
             {
                 // A health summary takes every live record for the patient. isNewly only applies
                 // to an event summary.
                 if (_isEventSummary == false)
                 {
-                    return currentModule.ReactionSet.Where(
+                    return db.ReactionSet.Where(
                         r => r.PatientClinical.PatientGUID == patGuid &&
                             r.DeletedDate == null).ToList();
                 }
@@ -539,14 +539,14 @@ namespace PCEHR.Adaptor
                 // database server. Otherwise a record counts as older if it was updated before
                 // today, or if it has never been updated and was created before today.
                 return isNewly
-                    ? currentModule.ReactionSet.Where(
+                    ? db.ReactionSet.Where(
                         r => r.PatientClinical.PatientGUID == patGuid &&
                             r.DeletedDate == null &&
                               (((r.CreatedDate.HasValue && SqlFunctions.DateDiff("Day", r.CreatedDate.Value, DateTime.Now) == 0))
                                   || (r.UpdatedDate.HasValue &&
                                       SqlFunctions.DateDiff("Day", r.UpdatedDate.Value, DateTime.Now) ==
                                       0))).ToList()
-                    : currentModule.ReactionSet.Where(r => r.PatientClinical.PatientGUID == patGuid && r.DeletedDate == null &&
+                    : db.ReactionSet.Where(r => r.PatientClinical.PatientGUID == patGuid && r.DeletedDate == null &&
                         (((r.CreatedDate.HasValue &&
                            SqlFunctions.DateDiff("Day", r.CreatedDate.Value, DateTime.Now) != 0) &&
                           r.UpdatedDate.HasValue == false)
@@ -564,23 +564,23 @@ namespace PCEHR.Adaptor
                 return null;
             }
             var patGuid = SendDocumentInfo.Patient.ContactGUID;
-            using (var currentModule = new ClinicalModel())
+            using (var db = new ClinicalModel())
             {
                 if (_isEventSummary == false)
                 {
                     // Only checked pathology rows with a test name are offered. "Data" is loaded
                     // eagerly because the context is disposed on return.
-                    return currentModule.PathologySet.Include("Data").Where(r => r.PatientGUID == patGuid && r.DeletedDate == null && r.CHECKED && string.IsNullOrEmpty(r.TEST_NAME) == false).ToList();
+                    return db.PathologySet.Include("Data").Where(r => r.PatientGUID == patGuid && r.DeletedDate == null && r.CHECKED && string.IsNullOrEmpty(r.TEST_NAME) == false).ToList();
                 }
                 return
                     isNewly
-                        ? currentModule.PathologySet.Include("Data").Where(r => r.PatientGUID == patGuid &&
+                        ? db.PathologySet.Include("Data").Where(r => r.PatientGUID == patGuid &&
                             r.DeletedDate == null && r.CHECKED && string.IsNullOrEmpty(r.TEST_NAME) == false &&
                               (((r.CreatedDate.HasValue && SqlFunctions.DateDiff("Day", r.CreatedDate.Value, DateTime.Now) == 0))
                                   || (r.UpdatedDate.HasValue &&
                                       SqlFunctions.DateDiff("Day", r.UpdatedDate.Value, DateTime.Now) ==
                                       0))).ToList()
-                        : currentModule.PathologySet.Include("Data").Where(r => r.PatientGUID == patGuid && r.DeletedDate == null && r.CHECKED && string.IsNullOrEmpty(r.TEST_NAME) == false &&
+                        : db.PathologySet.Include("Data").Where(r => r.PatientGUID == patGuid && r.DeletedDate == null && r.CHECKED && string.IsNullOrEmpty(r.TEST_NAME) == false &&
                         (((r.CreatedDate.HasValue &&
                            SqlFunctions.DateDiff("Day", r.CreatedDate.Value, DateTime.Now) != 0) &&
                           r.UpdatedDate.HasValue == false)
@@ -598,18 +598,18 @@ namespace PCEHR.Adaptor
                 return null;
             }
             var patGuid = SendDocumentInfo.Patient.ContactGUID;
-            using (var currentModule = new ClinicalModel())
+            using (var db = new ClinicalModel())
             {
                 if (_isEventSummary == false)
                 {
-                    return currentModule.ImmunisationSet.Where(r => r.PatientGUID == patGuid && r.DeletedDate == null).ToList();
+                    return db.ImmunisationSet.Where(r => r.PatientGUID == patGuid && r.DeletedDate == null).ToList();
                 }
-                return isNewly ? currentModule.ImmunisationSet.Where(r => r.PatientGUID == patGuid && r.DeletedDate == null &&
+                return isNewly ? db.ImmunisationSet.Where(r => r.PatientGUID == patGuid && r.DeletedDate == null &&
                               (((r.CreatedDate.HasValue && SqlFunctions.DateDiff("Day", r.CreatedDate.Value, DateTime.Now) == 0))
                                   || (r.UpdatedDate.HasValue &&
                                       SqlFunctions.DateDiff("Day", r.UpdatedDate.Value, DateTime.Now) ==
                                       0))).ToList()
-                    : currentModule.ImmunisationSet.Where(r => r.PatientGUID == patGuid && r.DeletedDate == null &&
+                    : db.ImmunisationSet.Where(r => r.PatientGUID == patGuid && r.DeletedDate == null &&
                         (((r.CreatedDate.HasValue &&
                            SqlFunctions.DateDiff("Day", r.CreatedDate.Value, DateTime.Now) != 0) &&
                           r.UpdatedDate.HasValue == false)

@@ -85,14 +85,14 @@ namespace PCEHR.Adaptor
                     {
                         // Characters at index 1 and 2 of the code are read as a number, so a code
                         // like "X45" gives 45. Anything that does not parse, or a code shorter than
-                        // three characters, leaves letteInt at 0 and the item goes to the
+                        // three characters, leaves codeNumber at 0 and the item goes to the
                         // intervention list.
-                        string firstTwoLetter = item.HISTORY_CODE.Length > 2 ? item.HISTORY_CODE.Substring(1, 2) : string.Empty;
-                        int letteInt = 0;
-                        int.TryParse(firstTwoLetter, out letteInt);
+                        string codeDigits = item.HISTORY_CODE.Length > 2 ? item.HISTORY_CODE.Substring(1, 2) : string.Empty;
+                        int codeNumber = 0;
+                        int.TryParse(codeDigits, out codeNumber);
                         // A value from 30 to 69 inclusive counts as a diagnosis. Every other
                         // value, including 0, is filed as an intervention or surgery.
-                        if (30 <= letteInt && letteInt <= 69)
+                        if (30 <= codeNumber && codeNumber <= 69)
                         {
                             diagnosis.Add(item);
                         }
@@ -259,7 +259,7 @@ namespace PCEHR.Adaptor
 
         public List<Prescription> BuildPreScriptionbyRx(List<CurrentRx> curRxs, bool isNewly)
         {
-            List<Prescription> returnPatSummary = new List<Prescription>();
+            List<Prescription> prescriptions = new List<Prescription>();
             foreach (var rxModel in curRxs)
             {
                 Prescription ps = new Prescription();
@@ -294,18 +294,18 @@ namespace PCEHR.Adaptor
                 // null, SCRIPT_DATE keeps its default value.
                 if (rxModel.LastScript != null)
                 {
-                    ps.SCRIPT_DATE = (DateTime)rxModel.LastScript;
+                    ps.SCRIPT_DATE = rxModel.LastScript;
                 }
                 else if (rxModel.FirstScript != null)
                 {
-                    ps.SCRIPT_DATE = (DateTime)rxModel.FirstScript;
+                    ps.SCRIPT_DATE = rxModel.FirstScript;
                 }
 
                 ps.NPDR = rxModel.NPDR;
                 ps.Generic = rxModel.DrugGeneric;
-                returnPatSummary.Add(ps);
+                prescriptions.Add(ps);
             }
-            return returnPatSummary;
+            return prescriptions;
         }
 
         private string GetIntructionDescription(string instruction)

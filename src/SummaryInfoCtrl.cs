@@ -632,18 +632,15 @@ namespace PCEHR.Adaptor
                 return false;
             }
 
-            var setting = Talmevik.Core.Setting.RecallGlobalSetting.Instance;
             // Matches on the runtime type name, so a type that derives from or wraps these types,
             // with a different Name, falls to the default and is selectable.
             switch (obj.GetType().Name)
             {
                 case "Prescription":
-                    var p = (Prescription) obj;
                     return true;
                 case "History":
                     return !((History) obj).CONFIDENTIAL;
                 case "Reaction":
-                    var r = (Reaction) obj;
                     return true;
                 case "Pathology":
                     return true;
