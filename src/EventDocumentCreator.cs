@@ -162,7 +162,7 @@ namespace PCEHR.Adaptor
             {
                 // Rethrowing with a bare throw keeps the original stack trace, so the caller
                 // receives the ValidationException unchanged.
-                string s = ex.GetMessagesString();
+                ex.GetMessagesString();
                 throw;
             }
 
@@ -342,11 +342,11 @@ namespace PCEHR.Adaptor
         /// <summary>
         /// 病历概要
         /// </summary>
-        /// <param name="p">clinical synopsis text</param>
-        private static Nehta.VendorLibrary.CDA.SCSModel.Common.EventDetails CreateEventDetails(string p)
+        /// <param name="clinicalSynopsis">clinical synopsis text</param>
+        private static Nehta.VendorLibrary.CDA.SCSModel.Common.EventDetails CreateEventDetails(string clinicalSynopsis)
         {
             // The synopsis goes in as free original text with no code or coding system.
-            string originalText = p;
+            string originalText = clinicalSynopsis;
             CodingSystem type = CodingSystem.Undefined;
             string code = null;
             const string name = null;
@@ -409,30 +409,30 @@ namespace PCEHR.Adaptor
             List<IImmunisation> im = new List<IImmunisation>();
             try
             {
-                foreach (ClinNet.DAL.Immunisation p in Immunisations)
+                foreach (ClinNet.DAL.Immunisation immunisation in Immunisations)
                 {
                     // Immunisations with a blank TYPE or no Date are skipped. TYPE becomes the
                     // medicine name and Date becomes the immunisation time, so both are required.
-                    if (p.TYPE.IsNullOrEmptyWhitespace())
+                    if (immunisation.TYPE.IsNullOrEmptyWhitespace())
                         continue;
 
-                    if (p.Date.HasValue)
+                    if (immunisation.Date.HasValue)
                     {
                         List<AuChildhoodImmunisation> auChildhoodImmunisation = null;
                         // A code is kept only when the HIC code and type pair appears in the
                         // immunisation table, compared case-insensitively. A null HIC_CODE never
                         // matches, so that item is reported by name only.
-                        if (p.HIC_CODE != null)
-                            auChildhoodImmunisation = auChildhoodImmunisations.Where(am => am.HICCode.ToLower() == p.HIC_CODE.ToLower() && am.TypeImm.ToLower() == p.TYPE.ToLower()).ToList();
+                        if (immunisation.HIC_CODE != null)
+                            auChildhoodImmunisation = auChildhoodImmunisations.Where(am => am.HICCode.ToLower() == immunisation.HIC_CODE.ToLower() && am.TypeImm.ToLower() == immunisation.TYPE.ToLower()).ToList();
                         if (auChildhoodImmunisation != null && auChildhoodImmunisation.Count() > 0)
                         {
-                            im.Add(CreateImmunisation(p.Date.Value, p.HIC_CODE, CodingSystem.AustralianImmunisationRegister,
-                                p.TYPE, p.SEQUENCE));
+                            im.Add(CreateImmunisation(immunisation.Date.Value, immunisation.HIC_CODE, CodingSystem.AustralianImmunisationRegister,
+                                immunisation.TYPE, immunisation.SEQUENCE));
                         }
                         else
                         {
-                            im.Add(CreateImmunisation(p.Date.Value, string.Empty, CodingSystem.AustralianImmunisationRegister,
-                                p.TYPE, p.SEQUENCE));
+                            im.Add(CreateImmunisation(immunisation.Date.Value, string.Empty, CodingSystem.AustralianImmunisationRegister,
+                                immunisation.TYPE, immunisation.SEQUENCE));
                         }
                     }
                 }
@@ -471,7 +471,7 @@ namespace PCEHR.Adaptor
         /// </summary>
         private static List<IMedicationItem> CreateMedications(IList<Prescription> Prescriptions)
         {
-            List<IMedicationItem> im = new List<IMedicationItem>();
+            List<IMedicationItem> medications = new List<IMedicationItem>();
             foreach (Prescription p in Prescriptions)
             {
                 // The drug is looked up by key first, and the Recipes list is searched only when
@@ -491,12 +491,12 @@ namespace PCEHR.Adaptor
                     // "twice daily after food", and blank frequency and instruction give "1 tab".
                     string directions = string.Format("{0}, {1} {2}", p.DOSE, p.FrequencyDescription,
                         p.InstructionDescription).Trim();
-                    string d = string.Format("{0} {1}", p.FrequencyDescription, p.InstructionDescription).Trim();
+                    string frequencyAndInstructions = string.Format("{0} {1}", p.FrequencyDescription, p.InstructionDescription).Trim();
                     if (string.IsNullOrWhiteSpace(p.DOSE))
                     {
-                        directions = d;
+                        directions = frequencyAndInstructions;
                     }
-                    else if (string.IsNullOrEmpty(d))
+                    else if (string.IsNullOrEmpty(frequencyAndInstructions))
                     {
                         directions = string.Format("{0}", p.DOSE);
                     }
@@ -526,16 +526,16 @@ namespace PCEHR.Adaptor
                             // and PACKCODE stay below 100. The same formula is used for adverse
                             // reactions, so the two must stay in step.
                             string code = string.Format("{0}", ((drugOther.PRODCODE*10000 + drugOther.FORMCODE*100) + drugOther.PACKCODE));
-                            im.Add(CreateMedication(code, name, null, null, null, directions, p.REASON));
+                            medications.Add(CreateMedication(code, name, null, null, null, directions, p.REASON));
                         }
                         else
                         {
-                            im.Add(CreateMedication(null, name, null, null, null, directions, p.REASON)); // some name
+                            medications.Add(CreateMedication(null, name, null, null, null, directions, p.REASON)); // some name
                         }
                     }
                 }
             }
-            return im;
+            return medications;
         }
 
         private static IMedicationItem CreateMedication(string code, string name, NullFlavour? directionsNullFlavour, NullFlavour? recomendationOrChangeNullFlavour, NullFlavour? changeTypeNullFlavour, string directions = "", string reason = "")
@@ -587,14 +587,10 @@ namespace PCEHR.Adaptor
         {
             DiagnosesIntervention diagnoses = Nehta.VendorLibrary.CDA.Common.EventSummary.CreateDiagnosesInterventions();
 
-            IList<History> dT1s = procedure;
-            IList<History> dT2s = Diagnosiss;
-            IList<History> dT3s = Histories;
-
-            List<IMedicalHistoryItem> im1 = new List<IMedicalHistoryItem>();
-            if (dT3s.Any())
+            List<IMedicalHistoryItem> medicalHistoryItems = new List<IMedicalHistoryItem>();
+            if (Histories.Any())
             {
-                foreach (History h in BuildSortingList(dT3s))
+                foreach (History h in BuildSortingList(Histories))
                 {
                     if (!h.CONDITION.IsNullOrEmptyWhitespace())
                     {
@@ -607,18 +603,18 @@ namespace PCEHR.Adaptor
                         {
                             cs = h.CONDITION;
                         }
-                        im1.Add(CreateMedicalHistoryItem(h.COMMENT, cs, h.Date));
+                        medicalHistoryItems.Add(CreateMedicalHistoryItem(h.COMMENT, cs, h.Date));
                     }
                 }
             }
 
-            List<Nehta.VendorLibrary.CDA.SCSModel.Common.Procedure> i = new List<Nehta.VendorLibrary.CDA.SCSModel.Common.Procedure>();
-            if (dT1s.Any())
+            List<Nehta.VendorLibrary.CDA.SCSModel.Common.Procedure> procedures = new List<Nehta.VendorLibrary.CDA.SCSModel.Common.Procedure>();
+            if (procedure.Any())
             {
-                foreach (History h in BuildSortingList(dT1s))
+                foreach (History h in BuildSortingList(procedure))
                 {
                     // A null Date stays null, so no Start is written for that procedure.
-                    DateTime? time = h.Date != null ? h.Date.Value : (DateTime?)null;
+                    DateTime? time = h.Date;
                     if (!h.CONDITION.IsNullOrEmptyWhitespace())
                     {
                         string side = string.IsNullOrEmpty(h.SIDE) ? "" : h.SIDE == "L" ? "Left" : h.SIDE == "R" ? "Right" : "Bilateral";
@@ -632,22 +628,22 @@ namespace PCEHR.Adaptor
                         // no code.
                         if (!h.HISTORY_CODE.IsNullOrEmptyWhitespace())
                         {
-                            i.Add(CreateProcedure(h.COMMENT, h.HISTORY_CODE, cs, null, time, CodingSystem.SnomedCTAU));
+                            procedures.Add(CreateProcedure(h.COMMENT, h.HISTORY_CODE, cs, null, time, CodingSystem.SnomedCTAU));
                         }
                         else
                         {
-                            i.Add(CreateProcedure(h.COMMENT, null, null, cs, time, CodingSystem.Undefined));
+                            procedures.Add(CreateProcedure(h.COMMENT, null, null, cs, time, CodingSystem.Undefined));
                         }
                     }
                 }
             }
 
-            List<IProblemDiagnosis> p = new List<IProblemDiagnosis>();
-            if (dT2s.Any())
+            List<IProblemDiagnosis> problemDiagnoses = new List<IProblemDiagnosis>();
+            if (Diagnosiss.Any())
             {
-                foreach (History h in BuildSortingList(dT2s))
+                foreach (History h in BuildSortingList(Diagnosiss))
                 {
-                    DateTime? time = h.Date != null ? h.Date.Value : (DateTime?)null;
+                    DateTime? time = h.Date;
                     if (!h.CONDITION.IsNullOrEmptyWhitespace())
                     {
                         string side = string.IsNullOrEmpty(h.SIDE) ? "" : h.SIDE == "L" ? "Left" : h.SIDE == "R" ? "Right" : "Bilateral";
@@ -661,33 +657,33 @@ namespace PCEHR.Adaptor
                         // text.
                         if (!h.HISTORY_CODE.IsNullOrEmptyWhitespace())
                         {
-                            p.Add(CreateProblemDiagnosis(h.COMMENT, h.HISTORY_CODE, cs, null, time, CodingSystem.SnomedCTAU));
+                            problemDiagnoses.Add(CreateProblemDiagnosis(h.COMMENT, h.HISTORY_CODE, cs, null, time, CodingSystem.SnomedCTAU));
                         }
                         else
                         {
-                            p.Add(CreateProblemDiagnosis(h.COMMENT, null, null, cs, time, CodingSystem.Undefined));
+                            problemDiagnoses.Add(CreateProblemDiagnosis(h.COMMENT, null, null, cs, time, CodingSystem.Undefined));
                         }
                     }
                 }
             }
 
-            if (i.Count > 0)
+            if (procedures.Count > 0)
             {
-                diagnoses.Procedures = i;
+                diagnoses.Procedures = procedures;
             }
 
-            if (im1.Count > 0)
+            if (medicalHistoryItems.Count > 0)
             {
-                diagnoses.MedicalHistoryItem = im1;
+                diagnoses.MedicalHistoryItem = medicalHistoryItems;
             }
 
-            if (p.Count > 0)
+            if (problemDiagnoses.Count > 0)
             {
-                diagnoses.ProblemDiagnosis = p;
+                diagnoses.ProblemDiagnosis = problemDiagnoses;
             }
             // Returns null when no item survived the blank-CONDITION filter, so the caller's
             // section stays unset instead of holding an empty container.
-            if (i.Count > 0 || im1.Count > 0 || p.Count > 0)
+            if (procedures.Count > 0 || medicalHistoryItems.Count > 0 || problemDiagnoses.Count > 0)
             {
                 return diagnoses;
             } 
@@ -749,7 +745,7 @@ namespace PCEHR.Adaptor
         private static IMedicalHistoryItem CreateMedicalHistoryItem(string comment, string description, DateTime? date)
         {
             IMedicalHistoryItem item = Nehta.VendorLibrary.CDA.Common.EventSummary.CreateMedicalHistoryItem();
-            if (date != null && date != null)
+            if (date != null)
             {
                 // The history date is kept to the day. It is stamped with the local zone's base
                 // offset, which is the standard offset with no daylight saving adjustment.
@@ -792,8 +788,7 @@ namespace PCEHR.Adaptor
                     if (!cs.IsNullOrEmptyWhitespace())
                     {
                         // In the coded case ITEM goes in as the display name and the catalogue
-                        // trade name as original text. The coding system is the same one
-                        // CreateMedication uses for coded medicines.
+                        // trade name as original text.
                         arwe.AdverseSubstanceReaction.Add(CreateAdverseReaction(cs, a.ITEM, drug.TRADE_NAME, CodingSystem.AustralianVaccineProductCodes, a.TYPE));
                     }
                     else
@@ -806,7 +801,6 @@ namespace PCEHR.Adaptor
                     List<ClinNet.Content.DAL.Molecule> molecules = ClinNet.Content.DAL.BLL.CommonContentList.Instance.GetModecules(drugs);
                     if (molecules.Count > 0)
                     {
-                        var molecule = molecules[0];
                         arwe.AdverseSubstanceReaction.Add(CreateAdverseReaction(null, null, a.ITEM, CodingSystem.Undefined, a.TYPE)); // some name
                     }
                     else
@@ -814,7 +808,6 @@ namespace PCEHR.Adaptor
                         List<ClinNet.Content.DAL.SubstanceClass> classes = ClinNet.Content.DAL.BLL.CommonContentList.Instance.GetSubstanceClasses(drugs);
                         if (classes.Count > 0)
                         {
-                            var clas = classes[0];
                             arwe.AdverseSubstanceReaction.Add(CreateAdverseReaction(null, null, a.ITEM, CodingSystem.Undefined, a.TYPE)); // some name
                         }
                         else
@@ -880,7 +873,7 @@ namespace PCEHR.Adaptor
         /// preferred. When there is no copy, the file is extracted from the document store. The
         /// result is empty when the record is null, has no FileName, or the archive lists no files.
         /// </summary>
-        private static string ViewContent(Pathology patho)
+        private static string GetPathologyFilePath(Pathology patho)
         {
             string filePath = string.Empty;
             if (patho == null)

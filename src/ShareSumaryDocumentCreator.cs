@@ -129,11 +129,11 @@ namespace PCEHR.Adaptor
                 // uses this narrative generator too.
                 CDAGenerator.NarrativeGenerator = new CDANarrativeGenerator();
                 xmlDocument = CDAGenerator.GenerateSharedHealthSummary(sharedHealthSummary);
-                var testCreatePath = OutputFolderPath + "\\" + fileName;
-                XmlWriterSettings xmlWriter = new XmlWriterSettings { Indent = true };
+                var outputPath = OutputFolderPath + "\\" + fileName;
+                XmlWriterSettings writerSettings = new XmlWriterSettings { Indent = true };
                 if (!fileName.IsNullOrEmptyWhitespace())
                 {
-                    using (var writer = XmlWriter.Create(testCreatePath, xmlWriter))
+                    using (var writer = XmlWriter.Create(outputPath, writerSettings))
                     {
                         xmlDocument.Save(writer);
                     }
@@ -161,12 +161,12 @@ namespace PCEHR.Adaptor
             try
             {
                 xmlDocument = CDAGenerator.GenerateSharedHealthSummary(sharedHealthSummary);
-                var testCreatePath = OutputFolderPath + "\\" + fileName;
+                var outputPath = OutputFolderPath + "\\" + fileName;
 
-                XmlWriterSettings xmlWriter = new XmlWriterSettings { Indent = true };
+                XmlWriterSettings writerSettings = new XmlWriterSettings { Indent = true };
                 if (!fileName.IsNullOrEmptyWhitespace())
                 {
-                    using (var writer = XmlWriter.Create(testCreatePath, xmlWriter))
+                    using (var writer = XmlWriter.Create(outputPath, writerSettings))
                     {
                         xmlDocument.Save(writer);
                     }
@@ -197,11 +197,11 @@ namespace PCEHR.Adaptor
                 xmlDocument = CDAGenerator.GenerateSharedHealthSummary(sharedHealthSummary);
                 // Unlike the other save methods, fileName here is used as the full path, not
                 // joined to OutputFolderPath.
-                var testCreatePath = fileName;
-                XmlWriterSettings xmlWriter = new XmlWriterSettings { Indent = true };
+                var outputPath = fileName;
+                XmlWriterSettings writerSettings = new XmlWriterSettings { Indent = true };
                 if (!fileName.IsNullOrEmptyWhitespace())
                 {
-                    using (var writer = XmlWriter.Create(testCreatePath, xmlWriter))
+                    using (var writer = XmlWriter.Create(outputPath, writerSettings))
                     {
                         xmlDocument.Save(writer);
                     }
@@ -317,14 +317,14 @@ namespace PCEHR.Adaptor
                             // gives "1 tab, bd". The two branches below avoid a leading or
                             // trailing ", " when one side is blank.
                             var directions = string.Format("{0}, {1} {2}", p.DOSE, p.FrequencyDescription, p.InstructionDescription).Trim();
-                            var dostAndInstructions = string.Format("{0} {1}", p.FrequencyDescription, p.InstructionDescription).Trim();
+                            var frequencyAndInstructions = string.Format("{0} {1}", p.FrequencyDescription, p.InstructionDescription).Trim();
                             // A blank or whitespace-only dose falls back to frequency and
                             // instruction alone, e.g. "bd".
                             if (string.IsNullOrEmpty(p.DOSE) || string.IsNullOrEmpty(p.DOSE.Trim()))
                             {
-                                directions = dostAndInstructions;
+                                directions = frequencyAndInstructions;
                             }
-                            else if (string.IsNullOrEmpty(dostAndInstructions))
+                            else if (string.IsNullOrEmpty(frequencyAndInstructions))
                             {
                                 directions = string.Format("{0}", p.DOSE);
                             }
@@ -442,9 +442,9 @@ namespace PCEHR.Adaptor
         /// <returns>Tiền sử bệnh.</returns>
         private static IMedicalHistory CreateMedicalHistory(SendDocument document, bool mandatorySectionsOnly)
         {
-            List<History> histories = document.Procedure;
+            List<History> procedureHistories = document.Procedure;
             List<History> diagnosiss = document.Diagnosiss;
-            List<History> surgicalHistories = document.Histories;
+            List<History> medicalHistories = document.Histories;
             var medicalHistory = SharedHealthSummary.CreateMedicalHistory();
 
             string note = string.Empty;
@@ -461,13 +461,13 @@ namespace PCEHR.Adaptor
             }
             if (!mandatorySectionsOnly)
             {
-                if (histories.Count > 0)
+                if (procedureHistories.Count > 0)
                 {
                     List<Procedure> procedures = new List<Procedure>();
                     // Undated entries come first, then dated ones newest first. The medical
                     // history and diagnosis lists below use the same order.
-                    var notHaseDateHistory = histories.Where(x => x.Date == null).ToList();
-                    var hasDateHistory = histories.Where(z => z.Date != null).OrderByDescending(x => x.Date).ToList();
+                    var notHaseDateHistory = procedureHistories.Where(x => x.Date == null).ToList();
+                    var hasDateHistory = procedureHistories.Where(z => z.Date != null).OrderByDescending(x => x.Date).ToList();
                     List<History> sortingHis = new List<History>();
                     if (notHaseDateHistory.Any())
                     {
@@ -522,10 +522,10 @@ namespace PCEHR.Adaptor
 
                 //Medical Histories
                 List<IMedicalHistoryItem> MedicalHistoryItems = new List<IMedicalHistoryItem>();
-                if (surgicalHistories.Any())
+                if (medicalHistories.Any())
                 {
-                    var notHaseDateHis = surgicalHistories.Where(x => x.Date == null).ToList();
-                    var hasDateHis = surgicalHistories.Where(z => z.Date != null).OrderByDescending(x => x.Date).ToList();
+                    var notHaseDateHis = medicalHistories.Where(x => x.Date == null).ToList();
+                    var hasDateHis = medicalHistories.Where(z => z.Date != null).OrderByDescending(x => x.Date).ToList();
                     List<History> sortingHis = new List<History>();
                     if (notHaseDateHis.Any())
                     {
@@ -643,13 +643,13 @@ namespace PCEHR.Adaptor
                 // These blocks run in order and each can overwrite the previous one. When a later
                 // condition also holds, the later assignment decides the final exclusion
                 // statements.
-                if (!histories.Any() && !surgicalHistories.Any())
+                if (!procedureHistories.Any() && !medicalHistories.Any())
                 {
                     medicalHistory.ProceduresExclusionStatement = SharedHealthSummary.CreateExclusionStatement();
                     medicalHistory.ProceduresExclusionStatement.Value = (NCTISGlobalStatementValues)Enum.Parse(typeof(NCTISGlobalStatementValues), note);
                 }
 
-                if (!diagnosiss.Any() && !surgicalHistories.Any())
+                if (!diagnosiss.Any() && !medicalHistories.Any())
                 {
                     medicalHistory.ProblemDiagnosisExclusionStatement = SharedHealthSummary.CreateExclusionStatement();
                     medicalHistory.ProblemDiagnosisExclusionStatement.Value = (NCTISGlobalStatementValues)Enum.Parse(typeof(NCTISGlobalStatementValues), note);
@@ -657,7 +657,7 @@ namespace PCEHR.Adaptor
 
                 // With all three lists empty, this sets both statements from the note again, the
                 // same result as the two blocks above.
-                if (!diagnosiss.Any() && !surgicalHistories.Any() && !histories.Any())
+                if (!diagnosiss.Any() && !medicalHistories.Any() && !procedureHistories.Any())
                 {
                     medicalHistory.ProceduresExclusionStatement = SharedHealthSummary.CreateExclusionStatement();
                     medicalHistory.ProceduresExclusionStatement.Value = (NCTISGlobalStatementValues)Enum.Parse(typeof(NCTISGlobalStatementValues), note);
@@ -665,10 +665,10 @@ namespace PCEHR.Adaptor
                     medicalHistory.ProblemDiagnosisExclusionStatement.Value = (NCTISGlobalStatementValues)Enum.Parse(typeof(NCTISGlobalStatementValues), note);
                 }
 
-                // Whenever surgical histories exist, both exclusion statements are cleared. This
+                // Whenever medical histories exist, both exclusion statements are cleared. This
                 // holds even if none of those entries had a condition and no history item was
                 // produced.
-                if (surgicalHistories.Any())
+                if (medicalHistories.Any())
                 {
                     medicalHistory.ProceduresExclusionStatement = null;
                     medicalHistory.ProblemDiagnosisExclusionStatement = null;
@@ -714,8 +714,7 @@ namespace PCEHR.Adaptor
                                 {
                                     i.DateTime = new ISO8601DateTime(item.Date.Value);
                                 }
-                                // This narrows the value to int?, so a null sequence stays null.
-                                i.SequenceNumber = (int?)item.SEQUENCE;
+                                i.SequenceNumber = item.SEQUENCE;
                                 List<AuChildhoodImmunisation> auChildhoodImmunisations = null;
                                 if (item.HIC_CODE != null)
                                 {//Vaccin con
