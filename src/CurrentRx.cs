@@ -78,7 +78,7 @@ namespace PCEHR.Adaptor
                     SetScriptCode();
                 }
 
-                _drug = value as IDrugInfo;
+                _drug = value;
                 // Only a different DRUG_NO resets Quantity to the pack size and rebuilds Item.
                 // Assigning the same drug number again keeps the user's quantity and item text.
                 // Setting DRUG_NO directly here, rather than through DrugNo, avoids that setter's
@@ -512,7 +512,7 @@ namespace PCEHR.Adaptor
                 else if (rx.ScriptCode == "V") rx.ScriptCode = "$";
                 if (rx.ScriptCode == "D")
                 {
-                    if (rx.Drug != null && rx.Drug != null && rx.Drug.PBS_TYPE != null && rx.Drug.PBS_TYPE.StartsWith("RPBS"))
+                    if (rx.Drug != null && rx.Drug.PBS_TYPE != null && rx.Drug.PBS_TYPE.StartsWith("RPBS"))
                     {
                         rx.ScriptCode = "$";
                     }

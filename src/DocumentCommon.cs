@@ -40,10 +40,10 @@ namespace PCEHR.Adaptor
             bso.SCSContext = SpecialistLetter.CreateSCSContext();
             bso.SCSContext.SubjectOfCare = subjectOfCare;
 
-            var bso1 = new EDischargeSummary(DocumentStatus.Final);
+            var ds = new EDischargeSummary(DocumentStatus.Final);
 
-            bso1.SCSContext = EDischargeSummary.CreateSCSContext();
-            bso1.SCSContext.SubjectOfCare = subjectOfCare;
+            ds.SCSContext = EDischargeSummary.CreateSCSContext();
+            ds.SCSContext.SubjectOfCare = subjectOfCare;
             return subjectOfCare;
         }
 
@@ -142,15 +142,15 @@ namespace PCEHR.Adaptor
             // relatives nothing extra is set.
             if (!mandatoryOnly && patient.Relatives != null && patient.Relatives.Count > 0)
             {
-                var srae = patient.Relatives.FirstOrDefault();
+                var relative = patient.Relatives.FirstOrDefault();
 
                 // The first relative's surname is used as the mother's original family name, and
                 // the death notification source is set to Recorded in the same step.
-                if (srae.Contact != null)
+                if (relative.Contact != null)
                 {
                     subjectOfCare.Participant.Person.SourceOfDeathNotification = SourceOfDeathNotification.Recorded;
                     var name = BaseCDAModel.CreatePersonName();
-                    name.FamilyName = srae.Contact.SurName;
+                    name.FamilyName = relative.Contact.SurName;
                     subjectOfCare.Participant.Person.MothersOriginalFamilyName = name;
                 }
             }
@@ -158,7 +158,7 @@ namespace PCEHR.Adaptor
         }
         public static void HydrateSubjectofCare(IParticipationSubjectOfCare subjectOfCare, bool mandatoryOnly, Patient patient, string HPIO, string serialNumberCert = "")
         {
-            var toa = Helper.GetOrgInformation();
+            var org = Helper.GetOrgInformation();
 
             //set Parrcipant Sub Of Care
             var s_of_care = BaseCDAModel.CreateParticipantForSubjectOfCare();
@@ -181,7 +181,7 @@ namespace PCEHR.Adaptor
                 var organizationID = string.Format("1.2.36.1.2001.1005.29.{0}", HPIO);
                 var p = BaseCDAModel.CreateMedicalRecordNumber(
                         patient.FileNum, organizationID,
-                        toa.BusinessAddress.Branch);
+                        org.BusinessAddress.Branch);
 
                 personsubOfCare.Identifiers.Add(p);
             }
@@ -218,7 +218,7 @@ namespace PCEHR.Adaptor
 
             // Only codes 1 to 4 are parsed by name into IndigenousStatus; a null, zero or any
             // other value falls back to NotStated, so Enum.Parse never sees an unmapped number.
-            if (patient.ATSI.HasValue && (patient.ATSI.GetValueOrDefault() == 1 || patient.ATSI.GetValueOrDefault() == 2 || patient.ATSI.GetValueOrDefault() == 3 || patient.ATSI.GetValueOrDefault() == 4))
+            if (patient.ATSI >= 1 && patient.ATSI <= 4)
             {
                 personsubOfCare.IndigenousStatus = (IndigenousStatus)Enum.Parse(typeof(IndigenousStatus), patient.ATSI.Value.ToString());
             }
@@ -372,7 +372,7 @@ namespace PCEHR.Adaptor
         {
             var user = GlobalInfo.Staff;
 
-            var toa = Helper.GetOrgInformation();
+            var org = Helper.GetOrgInformation();
 
             var personWithOrg = BaseCDAModel.CreatePersonWithOrganisation();
 
@@ -429,7 +429,7 @@ namespace PCEHR.Adaptor
             personWithOrg.Organisation.Identifiers = new List<Identifier>() { BaseCDAModel.CreateHealthIdentifier(HealthIdentifierType.HPIO, HPIO) };
             // The employing organisation takes its name from the practice business address branch
             // and its identifier from the HPIO.
-            personWithOrg.Organisation.Name = toa.BusinessAddress.Branch;
+            personWithOrg.Organisation.Name = org.BusinessAddress.Branch;
 
             if (!mandatoryOnly)
             {
@@ -448,12 +448,12 @@ namespace PCEHR.Adaptor
 
                 // address
                 address.AustralianAddress.UnstructuredAddressLines = new List<string>();
-                address.AustralianAddress.UnstructuredAddressLines.Add(toa.BusinessAddress.StreetAddress);
+                address.AustralianAddress.UnstructuredAddressLines.Add(org.BusinessAddress.StreetAddress);
 
-                address.AustralianAddress.SuburbTownLocality = toa.BusinessAddress.Suburb;
-                var st = Helper.GetOrgState(toa.BusinessAddress);
+                address.AustralianAddress.SuburbTownLocality = org.BusinessAddress.Suburb;
+                var st = Helper.GetOrgState(org.BusinessAddress);
                 address.AustralianAddress.State = Helper.ConvertAddressState(st);
-                address.AustralianAddress.PostCode = toa.BusinessAddress.Postcode;
+                address.AustralianAddress.PostCode = org.BusinessAddress.Postcode;
                 address.AustralianAddress.DeliveryPointId = null;
             }
 
