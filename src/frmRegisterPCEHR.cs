@@ -215,9 +215,9 @@ namespace PCEHR.Adaptor
             string orgName = org.BusinessAddress.Branch;
             // PCEHRURI is concatenated directly, so it must already end with a path separator for
             // the "registerPCEHR" suffix to form a valid address.
-            string responseUri = string.Format(@"{0}registerPCEHR", setting.PCEHRURI);
+            string registerUri = string.Format(@"{0}registerPCEHR", setting.PCEHRURI);
 
-            var response = helper.RegisterPCEHR(clientCert, responseUri, RegistrationInfo);
+            var response = helper.RegisterPCEHR(clientCert, registerUri, RegistrationInfo);
 
             // Success is decided only by the response text containing "SUCCESS". A null or empty
             // response counts as failure, and on failure the form stays open with DialogResult set

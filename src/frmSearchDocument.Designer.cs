@@ -218,7 +218,7 @@ namespace PCEHR.Adaptor
             this.btnReAuthoriseAccess.TabIndex = 4;
             this.btnReAuthoriseAccess.Text = "Re-Authorise Access";
             this.btnReAuthoriseAccess.UseVisualStyleBackColor = true;
-            this.btnReAuthoriseAccess.Click += new System.EventHandler(this.button1_Click);
+            this.btnReAuthoriseAccess.Click += new System.EventHandler(this.btnReAuthoriseAccess_Click);
             // 
             // btnSerach
             // 

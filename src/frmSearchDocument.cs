@@ -259,22 +259,22 @@ namespace PCEHR.Adaptor
             this.chkExcludeMedicareDocuments.Checked = true;
         }
 
-        private void ControllorUI(bool flag)
+        private void ControllorUI(bool enabled)
         {
-            this.btnReAuthoriseAccess.Enabled = flag;
-            this.btnPrint.Enabled = flag;
-            this.btnView.Enabled = flag;
-            this.btnSupersede.Enabled = flag;
-            this.btnRemoveDoc.Enabled = flag;
-            this.btnSaveDocument.Enabled = flag;
-            this.btnImport.Enabled = flag;
-            this.btnSerach.Enabled = flag;
+            this.btnReAuthoriseAccess.Enabled = enabled;
+            this.btnPrint.Enabled = enabled;
+            this.btnView.Enabled = enabled;
+            this.btnSupersede.Enabled = enabled;
+            this.btnRemoveDoc.Enabled = enabled;
+            this.btnSaveDocument.Enabled = enabled;
+            this.btnImport.Enabled = enabled;
+            this.btnSerach.Enabled = enabled;
         }
         /// <summary>
-        /// restricted is passed through to GainAccessDocument; when true it forces a new access
+        /// again is passed through to GainAccessDocument; when true it forces a new access
         /// request even if access was already gained.
         /// </summary>
-        private void RunSearch(bool restricted = false)
+        private void RunSearch(bool again = false)
         {
             this.DocViewing = null;
 
@@ -283,7 +283,7 @@ namespace PCEHR.Adaptor
             BackgroundWorker searchWorker = new BackgroundWorker();
             searchWorker.DoWork += (sender, arg) =>
             {
-                SearchDocument(restricted);
+                SearchDocument(again);
             };
             searchWorker.RunWorkerCompleted += this.CompletedSearchAction;
             searchWorker.RunWorkerAsync();
@@ -321,7 +321,7 @@ namespace PCEHR.Adaptor
         /// <summary>
         /// Search document by call service GetDocumentList
         /// </summary>
-        private void SearchDocument(bool restricted = false)
+        private void SearchDocument(bool again = false)
         {
             try
             {
@@ -360,14 +360,14 @@ namespace PCEHR.Adaptor
                      };
                 }
                 // Access is requested again only after a failed or errored attempt, or when
-                // restricted is set; any other earlier result is reused without a new call.
+                // again is set; any other earlier result is reused without a new call.
                 if (_isGainAccess == PcehrServiceResult.AccessCodeFail || _isGainAccess == PcehrServiceResult.Error || _isGainAccess == PcehrServiceResult.NetworkFail)
                 {
-                    frmSearchDocument._isGainAccess = Helper.GainAccessDocument(this.Patient, this.Staff, restricted, true);
+                    frmSearchDocument._isGainAccess = Helper.GainAccessDocument(this.Patient, this.Staff, again, true);
                 }
-                else if (restricted == true)
+                else if (again == true)
                 {
-                    frmSearchDocument._isGainAccess = Helper.GainAccessDocument(this.Patient, this.Staff, restricted, true);
+                    frmSearchDocument._isGainAccess = Helper.GainAccessDocument(this.Patient, this.Staff, again, true);
                 }
                 // After the access attempt, any failure ends the search silently and leaves the
                 // grid and PCEHRStatus as they were.
@@ -529,7 +529,7 @@ namespace PCEHR.Adaptor
             string result = helper.RemoveDocument(certSerial, this.Patient, this.Staff, branch, orgOID, setting.PCEHRURI, docInfo.DocumentID);
             // Success needs PCEHR_SUCCESS in the exact case, unlike the case-insensitive check
             // after a replace.
-            if ((result.Contains(PCEHR_SUCCESS)))
+            if (result.Contains(PCEHR_SUCCESS))
             {
                 // Navigating to an empty string clears the viewer so the removed document is no
                 // longer shown. This runs on a worker thread, so the viewer and the handlers are
@@ -561,13 +561,13 @@ namespace PCEHR.Adaptor
         {
             this.ControllorUI(false);
             this.Cursor = Cursors.WaitCursor;
-            BackgroundWorker getDocumentListWorker = new BackgroundWorker();
-            getDocumentListWorker.DoWork += (sender, arg) =>
+            BackgroundWorker getDocumentWorker = new BackgroundWorker();
+            getDocumentWorker.DoWork += (sender, arg) =>
             {
                 GetDocument(docInfo);
             };
-            getDocumentListWorker.RunWorkerCompleted += this.CompletedAction;
-            getDocumentListWorker.RunWorkerAsync();
+            getDocumentWorker.RunWorkerCompleted += this.CompletedAction;
+            getDocumentWorker.RunWorkerAsync();
         }        
         private void GetDocument(DocumentInfo docInfo)
         {
@@ -622,13 +622,13 @@ namespace PCEHR.Adaptor
         {
             this.ControllorUI(false);
             this.Cursor = Cursors.WaitCursor;
-            BackgroundWorker getDocumentListWorker = new BackgroundWorker();
-            getDocumentListWorker.DoWork += (sender, arg) =>
+            BackgroundWorker getDocumentWorker = new BackgroundWorker();
+            getDocumentWorker.DoWork += (sender, arg) =>
             {
                 GetDocument(docInfo);
             };
-            getDocumentListWorker.RunWorkerCompleted += this.CompleteGetAndSavedAction;
-            getDocumentListWorker.RunWorkerAsync();
+            getDocumentWorker.RunWorkerCompleted += this.CompleteGetAndSavedAction;
+            getDocumentWorker.RunWorkerAsync();
         }
         /// <summary>
         /// Runs on the UI thread after GetDocument; an empty or missing zip means the download
@@ -778,7 +778,7 @@ namespace PCEHR.Adaptor
             }
             // Ownership is judged by whether the document's OrgId contains this site's HPIO
             // setting.
-            string lastHI = Talmevik.Core.Setting.RecallGlobalSetting.Instance.HIService_HPIO;
+            string hpio = Talmevik.Core.Setting.RecallGlobalSetting.Instance.HIService_HPIO;
             DocumentInfo item = null;
             if (this.grdDocumentlist.ActiveRow == null)
             {
@@ -807,7 +807,7 @@ namespace PCEHR.Adaptor
                 MessageBox.Show(this, "The document must be viewed before it can be superseded from PCEHR.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            if (!item.OrgId.Contains(lastHI))
+            if (!item.OrgId.Contains(hpio))
             {
                 MessageBox.Show(this, "Only the owner of the document can upersede it from PCEHR.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -917,10 +917,10 @@ namespace PCEHR.Adaptor
                 DialogResult result = MessageBox.Show(this, "Are you sure to remove this document?", "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 if (result == DialogResult.Yes)
                 {
-                    string lastHI = Talmevik.Core.Setting.RecallGlobalSetting.Instance.HIService_HPIO;
+                    string hpio = Talmevik.Core.Setting.RecallGlobalSetting.Instance.HIService_HPIO;
                     // The ownership check runs after confirmation, so a user may confirm and then
                     // be told the document is not theirs.
-                    if (DocViewing.OrgId.Contains(lastHI))
+                    if (DocViewing.OrgId.Contains(hpio))
                     {
                         RunRemoveDocument(DocViewing);
                     }
@@ -997,13 +997,13 @@ namespace PCEHR.Adaptor
         {
             this.ControllorUI(false);
             this.Cursor = Cursors.WaitCursor;
-            BackgroundWorker getDocumentListWorker = new BackgroundWorker();
-            getDocumentListWorker.DoWork += (sender, arg) =>
+            BackgroundWorker getDocumentWorker = new BackgroundWorker();
+            getDocumentWorker.DoWork += (sender, arg) =>
             {
                 GetDocument(docInfo);
             };
-            getDocumentListWorker.RunWorkerCompleted += this.CompleteGetAndImportdAction;
-            getDocumentListWorker.RunWorkerAsync();
+            getDocumentWorker.RunWorkerCompleted += this.CompleteGetAndImportdAction;
+            getDocumentWorker.RunWorkerAsync();
         }
         public void CompleteGetAndImportdAction(object sender, RunWorkerCompletedEventArgs args)
         {
@@ -1020,7 +1020,7 @@ namespace PCEHR.Adaptor
             RunSearch(false);
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnReAuthoriseAccess_Click(object sender, EventArgs e)
         {
             RunSearch(true);
         }
