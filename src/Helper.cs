@@ -188,7 +188,7 @@ namespace PCEHR.Adaptor
                     MessageBox.Show(message, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return message;
             }
-            else if (!IsLuhnCheckDigitValid(IHI) && IHI.Length == 16)
+            else if (!IsLuhnCheckDigitValid(IHI))
             {
                 string message = string.Format("Invalid {0} number", name);
                 if (showErrorMessage)
